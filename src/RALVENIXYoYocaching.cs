@@ -1,0 +1,124 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+
+public class RALVENIXYoYocaching : MonoBehaviour 
+{
+	public static RALVENIXYoYocaching yoyo;
+	RawImage yoyoImage;
+	public static bool yoyoLoaded = false;
+	public static string yoyoClickURL; 
+	Dictionary<int,byte[]> savedYoYos = new Dictionary<int, byte[]>();
+	
+	void Awake()
+	{
+		if(yoyo==null)
+		{
+			DontDestroyOnLoad(this.gameObject);
+			yoyo = this;
+		}
+		else if(yoyo!=this)
+		{
+			Destroy(this.gameObject);
+		}
+	}
+	
+	void Start()
+	{
+		StartCoroutine("FatchDynamicyoyo");
+	}
+	
+	void OnLevelWasLoaded(int level)
+	{
+		CheckForYoYo();
+	}
+	
+	public void CheckForYoYo()
+	{
+		StartCoroutine("FatchDynamicyoyo");
+	}
+	
+	IEnumerator FatchDynamicyoyo ()
+	{
+		
+		while (!Caching.ready){yield return null;}
+		if(Application.internetReachability != NetworkReachability.NotReachable)
+		{
+			WWW req = new WWW(RALVENIXGameConstants.dynamicDataLink);
+			yield return req;
+			if(req.error == null)
+			{
+				Hashtable reqData = (Hashtable)MiniJSON.jsonDecode(req.text);
+				Hashtable result = reqData["result"] as Hashtable;
+				if(result != null)
+				{
+					Hashtable yoyo = result["ingame_multi_promo"] as Hashtable;
+					if(yoyo!=null)
+					{
+						for(int i=0;i<yoyo.Count;i++)
+						{
+							Hashtable yoyo_ = yoyo[(i+1).ToString()] as Hashtable;
+							if(yoyo_!=null && PlayerPrefs.GetString("yoyo_image_url"+i.ToString()) != yoyo_["image_url"].ToString())
+							{
+								Debug.Log ("No error "+i);
+								Debug.Log("Image URL: "+yoyo_["image_url"].ToString());
+								PlayerPrefs.SetString("yoyoimageurl",yoyo_["image_url"].ToString());
+								Debug.Log ("Click URL : "+yoyo_["click_url"].ToString());
+								
+								WWW www_yoyoImage = new WWW(yoyo_["image_url"].ToString());
+								yield return www_yoyoImage;
+								WWW www_yoyoClickurl = new WWW(yoyo_["click_url"].ToString());
+								yield return www_yoyoClickurl;
+								if(!string.IsNullOrEmpty(www_yoyoImage.error))
+								{
+									Debug.Log ("www_yoyoImage error: "+www_yoyoImage.error);
+									yield return null;
+								}
+								else
+								{
+									yoyoLoaded = true;
+									PlayerPrefs.SetInt("yoyoCount",yoyo.Count);
+									PlayerPrefs.SetString("yoyo_image_url"+i.ToString(),yoyo_["image_url"].ToString());
+									PlayerPrefs.SetString("yoyo_click_url"+i.ToString(),yoyo_["click_url"].ToString());
+									savedYoYos.Clear();
+									savedYoYos.Add(i,www_yoyoImage.texture.EncodeToPNG());	
+									File.WriteAllBytes(Application.persistentDataPath+"/yoyoImg_"+i.ToString()+".yoyo", savedYoYos[i]);
+								}
+							}
+							else
+							{
+								yoyoLoaded = true;
+								Debug.Log ("No new YOYO available");
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				Debug.Log (req.error);
+			}
+		}
+	}
+	
+	public void showYoYo()
+	{
+		if(yoyoLoaded)
+		{
+			int count = PlayerPrefs.GetInt("currentyoyocount",0);
+			if(count>(PlayerPrefs.GetInt("yoyoCount",0)-1))
+			{
+				count = 0;
+			}
+			
+			byte[] obj = File.ReadAllBytes(Application.persistentDataPath+"/yoyoImg_"+count.ToString()+".yoyo");
+			Texture2D profilePicture = new Texture2D(1,1);
+			profilePicture.LoadImage(obj);
+			yoyoImage.texture = profilePicture;
+			count++;
+			PlayerPrefs.SetInt("currentyoyocount",count);
+		}
+	}
+}
