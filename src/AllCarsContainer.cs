@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AllCarsContainer : MonoBehaviour
+{
+	// The first entry marks where the chosen truck starts.
+	public GameObject[] allCars;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DailyRewardsInterface : MonoBehaviour
+{
+	public Canvas canvas;
+}

@@ -1,0 +1,5 @@
+public class GameData
+{
+	public static bool levelWon;
+	public static string reasonToLose;
+}

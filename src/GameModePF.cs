@@ -1,0 +1,7 @@
+public enum GameModePF
+{
+	GAME_MODE_NONE,
+	STORY,
+	CITY_DRIVING,
+	CHALLENGE
+}

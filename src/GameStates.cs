@@ -1,0 +1,10 @@
+public enum GameStates
+{
+	GAME_STATE_NONE,
+	INTRO,
+	CHAPTER_SELECT,
+	LEVEL_SELECT,
+	GARAGE,
+	STORE,
+	GAME_PLAY
+}

@@ -1,0 +1,4 @@
+public class MainGameController
+{
+	public static bool gameIsFinished;
+}

@@ -1,0 +1,6 @@
+public enum TodayType
+{
+	DAY1,
+	DAY2,
+	DAY3
+}

@@ -1,0 +1,8 @@
+public enum TruckType
+{
+	None,
+	HotDog,
+	IceCream,
+	Chinese,
+	Mexican
+}

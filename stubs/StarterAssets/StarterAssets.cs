@@ -1,0 +1,5 @@
+// Stands in for the StarterAssets package: GameManager only imports its namespace.
+namespace StarterAssets
+{
+	static class Namespace { }
+}
