@@ -1,21 +1,33 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Each test begins from clean saved preferences, in a folder of its own, and a clean engine.
+// Each test begins as a fresh start of the game: clean saved preferences in a folder of its own, a clean engine,
+// and every static field of the game and the stand-ins back at its first value.
 public abstract class GameTest : IDisposable
 {
+	const BindingFlags Statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+	static List<(FieldInfo field, object value)> firstValues;
+
 	readonly string dataDir = Path.Combine (Path.GetTempPath (), "game-test-" + Guid.NewGuid ().ToString ("N"));
 
 	protected GameTest ()
 	{
 		Environment.SetEnvironmentVariable ("GAME_DATA_DIR", dataDir);
+		Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "NotReachable");
+		Environment.SetEnvironmentVariable ("GAME_HOST_MAP", null);
+		firstValues ??= Snapshot ();
 		Engine.Reset ();
+		Restore ();
 		PlayerPrefs.Reload ();
-		PlayerPrefs.DeleteAll ();
 	}
 
 	public void Dispose ()
@@ -23,5 +35,49 @@ public abstract class GameTest : IDisposable
 		Engine.Reset ();
 		if (Directory.Exists (dataDir))
 			Directory.Delete (dataDir, true);
+	}
+
+	/// <summary>Loads the first scene, "Intro", with the objects its scene file holds.</summary>
+	protected static void StartGame ()
+	{
+		SceneManager.sceneLoaded += (scene, mode) => {
+			if (scene.name == "Intro")
+				FirstScene.Build ();
+		};
+		SceneManager.LoadScene ("Intro");
+	}
+
+	/// <summary>Plays frames until done, giving downloads real time to arrive.</summary>
+	protected static void RunUntil (Func<bool> done, int maxFrames = 3000)
+	{
+		for (int i = 0; i < maxFrames && !done (); i++) {
+			Engine.RunFrames (1);
+			System.Threading.Thread.Sleep (1);
+		}
+		Assert.True (done (), "the awaited state was not reached");
+	}
+
+	// Delegates (events) are left alone: the engine's reset ends the objects that subscribed.
+	static List<(FieldInfo, object)> Snapshot ()
+	{
+		var values = new List<(FieldInfo, object)> ();
+		foreach (Assembly assembly in new [] { typeof (GameplayConstants).Assembly, typeof (Engine).Assembly })
+			foreach (Type type in assembly.GetTypes ().Where (t => !t.IsGenericTypeDefinition && !t.IsDefined (typeof (System.Runtime.CompilerServices.CompilerGeneratedAttribute))))
+				foreach (FieldInfo field in type.GetFields (Statics))
+					if (!field.IsLiteral && !typeof (Delegate).IsAssignableFrom (field.FieldType) && !field.IsDefined (typeof (System.Runtime.CompilerServices.CompilerGeneratedAttribute)))
+						values.Add ((field, Copy (field.GetValue (null))));
+		return values;
+	}
+
+	static object Copy (object value) { return value is Array array ? array.Clone () : value; }
+
+	static void Restore ()
+	{
+		foreach (var (field, value) in firstValues) {
+			if (!field.IsInitOnly)
+				field.SetValue (null, Copy (value));
+			else if (value is IEnumerable && !(value is string) && !(value is Array))
+				value.GetType ().GetMethod ("Clear", Type.EmptyTypes)?.Invoke (value, null);
+		}
 	}
 }

@@ -15,7 +15,7 @@ public class IntroTests : GameTest
 		Engine.RunSeconds (1.9f);
 		Assert.Equal ("Intro", SceneManager.GetActiveScene ().name);
 		Engine.RunSeconds (0.2f);
-		Assert.Equal ("Chapters", SceneManager.GetActiveScene ().name);
+		Assert.Equal ("ChapterSelect", SceneManager.GetActiveScene ().name);
 		Assert.Equal (30, Application.targetFrameRate);
 	}
 }

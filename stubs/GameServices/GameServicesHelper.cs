@@ -13,13 +13,6 @@ public static class GameServicesHelper
 	/// <summary>A test's own call: the player will sign in when asked.</summary>
 	public static void AnswerSignIn () { willSignIn = true; }
 
-	public static void Reset ()
-	{
-		signedIn = willSignIn = false;
-		unlockedAchievements.Clear ();
-		achievementsShown = 0;
-	}
-
 	public static bool isAuthenticated () { return signedIn; }
 
 	public static void authenticate ()

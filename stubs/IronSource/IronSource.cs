@@ -7,12 +7,10 @@ public class IronSource
 {
 	public static readonly IronSource Agent = new IronSource ();
 
-	bool videoReady;
+	static bool videoReady;
 
 	/// <summary>A test's own call: the ad network has a rewarded video ready.</summary>
 	public void MakeRewardedVideoAvailable () { videoReady = true; }
-
-	public void Reset () { videoReady = false; }
 
 	public bool isRewardedVideoAvailable () { return videoReady; }
 

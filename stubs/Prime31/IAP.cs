@@ -35,13 +35,6 @@ namespace Prime31
 		/// <summary>A test's own call: the store takes the payment for the next purchase of this product.</summary>
 		public static void AnswerPaid (string productId) { paid.Add (productId); }
 
-		public static void Reset ()
-		{
-			paid.Clear ();
-			catalog.Clear ();
-			androidPurchasedItems.Clear ();
-		}
-
 		public static void requestProductData (string[] iosProductIdentifiers, string[] androidSkus, Action<List<IAPProduct>> completionHandler)
 		{
 			completionHandler (androidSkus.Where (catalog.ContainsKey).Select (id => new IAPProduct { productId = id, title = id, price = catalog [id] }).ToList ());

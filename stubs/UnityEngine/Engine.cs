@@ -42,9 +42,11 @@ namespace UnityEngine
 		/// <summary>Ends every object, scene, coroutine and timer, and sets the clock back to zero: a clean engine.</summary>
 		public static void Reset ()
 		{
+			foreach (GameObject go in LiveObjects ())
+				if (go.transform.parent == null)
+					DestroyNow (go);
 			foreach (GameObject go in objects.ToArray ())
 				MarkDestroyed (go);
-			objects.Clear ();
 			pendingAwake.Clear ();
 			coroutines.Clear ();
 			invokes.Clear ();

@@ -38,7 +38,7 @@ namespace UnityEngine
 		{
 			for (Type t = type; t != null && t != typeof (MonoBehaviour) && t != typeof (Component) && t != typeof (object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					bool serialized = (f.IsPublic && !f.IsNotSerialized) || f.IsDefined (typeof (SerializeField));
+					bool serialized = (f.IsPublic && (f.Attributes & FieldAttributes.NotSerialized) == 0) || f.IsDefined (typeof (SerializeField));
 					if (!serialized || f.IsDefined (typeof (HideInInspector)) || f.IsInitOnly || f.GetValue (target) != null)
 						continue;
 					object value = Make (f.FieldType, f.Name, owner, arrayLength);
