@@ -440,6 +440,7 @@ public class ChapterSelect : MonoBehaviour
 
     public void OpenProfile()
     {
+        LoadPlayerProfile();
     }
     public void OpenAchievement()
     {
@@ -497,8 +498,8 @@ public class ChapterSelect : MonoBehaviour
 
     public void ChallengeUnlockNowUnlocked()
     {
-        // The charge is recorded by adding to TotalCreditsUsed, and TotalCoins is not changed
-        // here.
+        // The coins are charged here and the charge is recorded in TotalCreditsUsed.
+        RALVENIXGameConstants.TotalCoins -= RALVENIXGameConstants.UnlockChallenges_Coins;
         RALVENIXGameConstants.TotalCreditsUsed += RALVENIXGameConstants.UnlockChallenges_Coins;
         Prime31.P31Prefs.setBool("IsChallengeUnlocked", true);
         PlayerPrefs.Save();

@@ -32,20 +32,37 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose ()
 	{
+		string[] errors = Engine.Errors.ToArray ();
 		Engine.Reset ();
 		if (Directory.Exists (dataDir))
 			Directory.Delete (dataDir, true);
+		// What the engine's console showed as errors while the game ran.
+		Assert.Empty (errors);
 	}
 
 	/// <summary>Loads the first scene, "Intro", with the objects its scene file holds.</summary>
 	protected static void StartGame ()
 	{
-		SceneManager.sceneLoaded += (scene, mode) => {
-			if (scene.name == "Intro")
-				FirstScene.Build ();
-		};
+		SceneManager.sceneLoaded += Host.Build;
 		SceneManager.LoadScene ("Intro");
 	}
+
+	/// <summary>Starts the game and plays until the intro has handed over to chapter select.</summary>
+	protected static void StartAtChapterSelect ()
+	{
+		StartGame ();
+		Engine.RunSeconds (2.1f);
+		Assert.Equal ("ChapterSelect", SceneManager.GetActiveScene ().name);
+	}
+
+	/// <summary>Loads a scene as the game would and plays the frame that builds it and the one that starts it.</summary>
+	protected static void Open (string scene)
+	{
+		SceneManager.LoadScene (scene);
+		Engine.RunFrames (2);
+	}
+
+	protected static T Find<T> () where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T> (); }
 
 	/// <summary>Plays frames until done, giving downloads real time to arrive.</summary>
 	protected static void RunUntil (Func<bool> done, int maxFrames = 3000)
