@@ -39,6 +39,7 @@ public static class Host
 		SceneFiller.Create<MarketingTextOptions> ("MarketingTextOptions", 3);
 		SceneFiller.Create<LevelParkingTextUpdater> ("LevelParkingTextUpdater", 3);
 		SceneFiller.Create<LevelDataManager> ();
+		new GameObject ("LevelSelectContainer");
 		foreach (GameObject popup in new [] { screen.truckPurchasePopup, screen.upgradePopup, screen.stockPopup, screen.investmentPopup, screen.marketingPopup, screen.watchVideoPopup, screen.upsellPopup })
 			popup.SetActive (false);
 	}
