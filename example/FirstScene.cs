@@ -15,7 +15,12 @@ public static class FirstScene
 		SceneFiller.Create<DeviceSize> ();
 		SceneFiller.Create<G2WIAPHelper> ();
 		SceneFiller.Create<G2WPNSAndroid> ();
-		SceneFiller.Create<CarAndLevelUnlockManager> ();
+		CarAndLevelUnlockManager unlocks = SceneFiller.Create<CarAndLevelUnlockManager> ("CarAndLevelUnlockManager", 4);
+		for (int i = 0; i < unlocks.carStats.Length; i++) {
+			unlocks.carStats [i].carNumber = i + 1;
+			unlocks.carStats [i].minPlayerPrefs = "unlock_car_" + (i + 1);
+			unlocks.carStats [i].maxPlayerPrefs = "unlock_car_" + (i + 2);
+		}
 		SceneFiller.Create<AudioManager> ("AudioManager", 4);
 		SceneFiller.Create<GameConstants> ();
 		SceneFiller.Create<Loading> ();

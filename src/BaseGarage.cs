@@ -1600,9 +1600,9 @@ public class BaseGarage : MonoBehaviour
 	void Update ()
 	{
 		if (PlayerPrefs.GetString ("CurrentCar") == LocalGarageOrder [RALVENIXGameConstants.Last_Current_Index]._CarName && LocalGarageOrder [RALVENIXGameConstants.Last_Current_Index]._IsCarUnlocked) {
-			SelectCurrentCar.GetComponentInChildren<Text> ().text = "DRIVE";
+			SelectCurrentCar.GetComponentInChildren<Text> (true).text = "DRIVE";
 		} else {
-			SelectCurrentCar.GetComponentInChildren<Text> ().text = "DRIVE";
+			SelectCurrentCar.GetComponentInChildren<Text> (true).text = "DRIVE";
 		}
 		carnumb = RALVENIXGameConstants.Last_Current_Index+1;
 		CarNumber.text = carnumb.ToString();
@@ -1984,7 +1984,7 @@ public class BaseGarage : MonoBehaviour
 
 	public void SelectCar ()
 	{
-		SelectCurrentCar.GetComponentInChildren<Text> ().text = "SELECTED";
+		SelectCurrentCar.GetComponentInChildren<Text> (true).text = "SELECTED";
 
 		PlayerPrefs.SetString ("CurrentCar", FindObjectOfType<Cars> ().carName);
 		PlayerPrefs.Save ();

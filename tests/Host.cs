@@ -13,6 +13,10 @@ public static class Host
 		switch (scene.name) {
 		case "Intro":
 			FirstScene.Build ();
+			TruckPrefabs ();
+			break;
+		case "Garage":
+			Garage ();
 			break;
 		case "ChapterSelect":
 			ChapterSelect ();
@@ -21,6 +25,53 @@ public static class Host
 			LevelSelect ();
 			break;
 		}
+	}
+
+	public static readonly string[] trucks = { "Burger_Truck", "IceCream_Truck", "Chinese_Truck", "Mexican_Truck" };
+
+	// The trucks as the project's prefabs hold them, under CarsPrefab/<name>.
+	static void TruckPrefabs ()
+	{
+		foreach (string name in trucks) {
+			Cars truck = SceneFiller.Prefab<Cars> ("CarsPrefab/" + name, 2);
+			truck.carName = name;
+			truck.health = 3;
+			SceneFiller.Add<VehicleControl> (truck.gameObject);
+			truck.gameObject.AddComponent<Rigidbody> ();
+			truck.gameObject.AddComponent<AudioSource> ();
+		}
+	}
+
+	static GameObject WithImage (GameObject go)
+	{
+		go.AddComponent<UnityEngine.UI.Image> ();
+		return go;
+	}
+
+	static void Garage ()
+	{
+		BaseGarage garage = SceneFiller.Create<BaseGarage> ("BaseGarage", 5);
+		foreach (GameObject bar in garage.healthBars)
+			WithImage (bar);
+		new GameObject ("Text", typeof (UnityEngine.UI.Text)).transform.SetParent (garage.SelectCurrentCar.transform);
+		garage.upgradeButton.AddComponent<UnityEngine.UI.Button> ();
+		garage.CoinButtonText.text = "0";
+		foreach (GameObject popup in new [] { garage.CarLockedPopUp, garage.watchVideoPopup, garage.tutorialPopup, garage.noCoinsPopupTutorial })
+			popup.SetActive (false);
+		GarageManager manager = SceneFiller.Create<GarageManager> ("GarageManager", 4);
+		for (int i = 0; i < trucks.Length; i++)
+			manager.allCars [i] = (GameObject)Resources.Load ("CarsPrefab/" + trucks [i]);
+		GarageColors colors = SceneFiller.Create<GarageColors> ("GarageColors", 3);
+		colors.gameObject.AddComponent<AudioSource> ();
+		foreach (GameObject building in new [] { colors.garage1, colors.garage2, colors.garage3, colors.garage4 })
+			building.AddComponent<MeshRenderer> ().materials = new Material [1];
+		GameObject garageButton = new GameObject ("GarageButton", typeof (UnityEngine.UI.Button));
+		GarageButtons blip = SceneFiller.Create<GarageButtons> ();
+		blip.gameObject.AddComponent<UnityEngine.UI.Button> ();
+		blip.transform.SetParent (garageButton.transform);
+		CarChanger changer = SceneFiller.Create<CarChanger> ("CarChanger", 4);
+		foreach (GameObject car in changer.cars)
+			car.SetActive (false);
 	}
 
 	static void ChapterSelect ()

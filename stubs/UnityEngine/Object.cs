@@ -58,7 +58,8 @@ namespace UnityEngine
 		public static Object[] FindObjectsOfType (Type type)
 		{
 			var found = new List<Object> ();
-			foreach (GameObject go in Engine.LiveObjects ()) {
+			// Newest first: an object just made is found before one whose Destroy is still pending.
+			foreach (GameObject go in Engine.LiveObjects ().Reverse ()) {
 				if (!go.activeInHierarchy)
 					continue;
 				if (type == typeof (GameObject))
