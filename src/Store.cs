@@ -464,7 +464,9 @@ public class Store : MonoBehaviour
 						CarProperties._instance.Cars[i]._UnlockByCoin = false;
 						P31Prefs.setBool("CarIsUnlock_" + CarProperties._instance.Cars[i]._CarName, true);
 						PlayerPrefs.Save();
-						StartCoroutine(BaseGarage._inst.ReInit());
+						// The garage refreshes its list only when it is open.
+						if (BaseGarage._inst != null)
+							StartCoroutine(BaseGarage._inst.ReInit());
 					}
 				});
 			}

@@ -18,6 +18,9 @@ public static class Host
 		case "Garage":
 			Garage ();
 			break;
+		case "Store":
+			Store ();
+			break;
 		case "ChapterSelect":
 			ChapterSelect ();
 			break;
@@ -72,6 +75,20 @@ public static class Host
 		CarChanger changer = SceneFiller.Create<CarChanger> ("CarChanger", 4);
 		foreach (GameObject car in changer.cars)
 			car.SetActive (false);
+	}
+
+	static void Store ()
+	{
+		Store store = SceneFiller.Create<Store> ();
+		store.rewardNotification.SetActive (false);
+		CoinpackProperties pack = SceneFiller.Create<CoinpackProperties> ();
+		pack.nameGo.AddComponent<TextMesh> ();
+		pack.priceGo.AddComponent<TextMesh> ();
+		pack.itemValue = 3000;
+		pack.itemPrice = 0.99f;
+		ShopItemProperties item = SceneFiller.Create<ShopItemProperties> ();
+		item.priceTag.AddComponent<TextMesh> ();
+		item.itemPrice = 2;
 	}
 
 	static void ChapterSelect ()
