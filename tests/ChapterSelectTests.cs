@@ -77,6 +77,7 @@ public class ChapterSelectTests : GameTest
 		Assert.True (SceneManager.GetSceneByName ("Profile").isLoaded);
 		Assert.True (SceneManager.GetSceneByName ("Settings").isLoaded);
 		Assert.True (ProfileUIManager.isProfileOn);
+		ExpectClockGivenUp ();
 
 		screen.OpenAchievement ();
 		Assert.Contains ("NO INTERNET CONNECTION.: YOU ARE NOT CONNECTED TO INTERNET. TRY AGAIN LATER.", EtceteraAndroid.shownAlerts);

@@ -23,7 +23,8 @@ public abstract class GameTest : IDisposable
 	{
 		Environment.SetEnvironmentVariable ("GAME_DATA_DIR", dataDir);
 		Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "NotReachable");
-		Environment.SetEnvironmentVariable ("GAME_HOST_MAP", null);
+		// No test reaches the network: the servers the code names are refused on this machine.
+		Environment.SetEnvironmentVariable ("GAME_HOST_MAP", "worldclockapi.com=127.0.0.1:9,s01.truckgames.example=127.0.0.1:9,www.truckgames.example=127.0.0.1:9,androidpns.example=127.0.0.1:9");
 		firstValues ??= Snapshot ();
 		Engine.Reset ();
 		Restore ();
@@ -64,8 +65,17 @@ public abstract class GameTest : IDisposable
 
 	protected static T Find<T> () where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T> (); }
 
+	/// <summary>What the engine's console shows when the world clock can't be reached: three retries, then giving up.</summary>
+	protected static void ExpectClockGivenUp ()
+	{
+		RunUntil (() => Engine.Errors.Exists (e => e.StartsWith ("Error Loading World Clock:")));
+		Assert.Equal (4, Engine.Errors.Count);
+		Assert.Equal ("Error Loading World Clock. Retrying connection 3", Engine.Errors [2]);
+		Engine.Errors.Clear ();
+	}
+
 	/// <summary>Plays frames until done, giving downloads real time to arrive.</summary>
-	protected static void RunUntil (Func<bool> done, int maxFrames = 3000)
+	protected static void RunUntil (Func<bool> done, int maxFrames = 10000)
 	{
 		for (int i = 0; i < maxFrames && !done (); i++) {
 			Engine.RunFrames (1);

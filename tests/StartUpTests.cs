@@ -39,7 +39,6 @@ public class StartUpTests : GameTest
 	void StartOnline (string levelDataAddress)
 	{
 		Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork");
-		Environment.SetEnvironmentVariable ("GAME_HOST_MAP", "www.truckgames.example=127.0.0.1:9");
 		RALVENIXGameConstants.dynamicDataLink = WriteRoot (Application.persistentDataPath, levelDataAddress);
 		StartGame ();
 		RunUntil (() => RALVENIXGameConstants.isLevelDynamicDataLoaded);

@@ -10,21 +10,10 @@ public class StoreTests : GameTest
 
 	static Store OpenStore ()
 	{
-		// The world clock is not reached unless a test points it at its server.
-		Environment.SetEnvironmentVariable ("GAME_HOST_MAP", "worldclockapi.com=127.0.0.1:9");
 		StartAtChapterSelect ();
 		Find<ChapterSelect> ().OpenStore ();
 		Engine.RunFrames (2);
 		return Find<Store> ();
-	}
-
-	// What the engine's console shows when the clock can't be reached: three retries, then giving up.
-	static void ExpectClockErrors ()
-	{
-		RunUntil (() => Engine.Errors.Exists (e => e.StartsWith ("Error Loading World Clock:")));
-		Assert.Equal (4, Engine.Errors.Count);
-		Assert.Equal ("Error Loading World Clock. Retrying connection 3", Engine.Errors [2]);
-		Engine.Errors.Clear ();
 	}
 
 	[Fact]
@@ -38,14 +27,14 @@ public class StoreTests : GameTest
 		Assert.Equal ("1.29", store.LocalizedNoAds.text);
 		Assert.Equal ("$1.99", store.LocalizedCoinPack2.text);
 		Assert.Equal ("3000 Coins", Find<CoinpackProperties> ().nameGo.GetComponent<TextMesh> ().text);
-		ExpectClockErrors ();
+		ExpectClockGivenUp ();
 	}
 
 	[Fact]
 	public void PacksNoAdsAndComboAreGrantedOnlyWhenPaid ()
 	{
 		Store store = OpenStore ();
-		ExpectClockErrors ();
+		ExpectClockGivenUp ();
 		store.BuyCoinPack_1 ();
 		Assert.Contains ("NO INTERNET CONNECTION.: YOU ARE NOT CONNECTED TO INTERNET. TRY AGAIN LATER.", EtceteraAndroid.shownAlerts);
 
@@ -76,7 +65,7 @@ public class StoreTests : GameTest
 	public void AVideoPaysItsCoinsOnceAndNoVideoPaysNothing ()
 	{
 		Store store = OpenStore ();
-		ExpectClockErrors ();
+		ExpectClockGivenUp ();
 		store.WatchVideoBtn ();
 		Assert.Contains ("No Video Available.: Please Try Again Later.", EtceteraAndroid.shownAlerts);
 		Assert.Equal (12000, RALVENIXGameConstants.TotalCoins);
@@ -141,7 +130,7 @@ public class StoreTests : GameTest
 	public void SettingsAndBackLeadWhereTheyName ()
 	{
 		Store store = OpenStore ();
-		ExpectClockErrors ();
+		ExpectClockGivenUp ();
 		store.SettingsBtn ();
 		Engine.RunFrames (1);
 		Assert.True (SceneManager.GetSceneByName ("Settings").isLoaded);
@@ -155,7 +144,7 @@ public class StoreTests : GameTest
 	public void GarageButtonOpensTheGarage ()
 	{
 		Store store = OpenStore ();
-		ExpectClockErrors ();
+		ExpectClockGivenUp ();
 		store.GarageBtn ();
 		Engine.RunFrames (1);
 		Assert.Equal ("Garage", SceneManager.GetActiveScene ().name);
