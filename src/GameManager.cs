@@ -831,9 +831,10 @@ public class GameManager : MonoBehaviour
 				}
 				Time.timeScale = 1;
 				// The revive offer lasts 3 seconds of level time; after that the state moves to
-				// GAMELOSE and the lost popup is shown.
+				// GAMELOSE, which runs the loss summary, and the lost popup is shown.
 				if (Time.timeSinceLevelLoad > reviveStartTimer + 3)
 				{
+					revived = true;
 					RALVENIXGameConstants.Level_win_lose = false;
 					currentGameState = AllGameStates.GAMELOSE;
 					UIManager.ui.levelLostPopup.SetActive(true);

@@ -73,12 +73,27 @@ public class UIManager : MonoBehaviour
 		goodText.SetActive (false);
 	}
 
-	// Shows the parked popup and keeps the time the level took, as minutes and seconds.
+	// Shown once when the level is won: keeps the time the level took, as minutes and seconds, records
+	// the stars that time earns against the level's targets, and opens the end screen over the level.
 	public void ShowParkedPopup ()
 	{
+		if (parkedPopup.activeSelf)
+			return;
 		int seconds = (int)Time.timeSinceLevelLoad;
 		GameManager.timeString = (seconds / 60).ToString ("00") + ":" + (seconds % 60).ToString ("00");
+		int level = GameManager.gameManager.thisLevelNumber;
+		int stars = 0;
+		foreach (string target in new [] { "city_driving_star_1", "city_driving_star_2", "city_driving_star_3" }) {
+			int[] targets = PlayerPrefsX.GetIntArray (target);
+			if (level - 1 < targets.Length && seconds <= targets [level - 1])
+				stars++;
+		}
+		RALVENIXGameConstants.currentStarCount = stars;
+		if (stars > ScoreManager.GetStarsFor (level))
+			PlayerPrefs.SetInt (RALVENIXGameConstants.KEY_LEVELSTARS + level, stars);
+		UpdateStars (stars);
 		parkedPopup.SetActive (true);
+		SceneManager.LoadScene ("GameOver", LoadSceneMode.Additive);
 	}
 
 	public void ShowRevivePanel (bool show)

@@ -21,6 +21,13 @@ public static class Host
 		case "Store":
 			Store ();
 			break;
+		case "GameOver":
+			GameOver ();
+			break;
+		default:
+			if (scene.name.StartsWith ("Level_1_"))
+				DrivingLevel (int.Parse (scene.name.Substring (8)));
+			break;
 		case "ChapterSelect":
 			ChapterSelect ();
 			break;
@@ -89,6 +96,74 @@ public static class Host
 		ShopItemProperties item = SceneFiller.Create<ShopItemProperties> ();
 		item.priceTag.AddComponent<TextMesh> ();
 		item.itemPrice = 2;
+	}
+
+	/// <summary>How many parking spots the next driving level built has.</summary>
+	public static int parkingSpots = 1;
+
+	static void DrivingLevel (int level)
+	{
+		Camera camera = SceneFiller.Create<Camera> ("Main Camera");
+		camera.gameObject.tag = "MainCamera";
+		CarCameras cameras = SceneFiller.Add<CarCameras> (camera.gameObject);
+		// Set while the level runs, not held by the scene.
+		cameras.target = cameras.mtarget = cameras.myTransform = null;
+		cameras.rigidbody = cameras.targetRigidbody = null;
+		SceneFiller.Add<CameraDuck> (camera.gameObject);
+		SceneFiller.Add<CamAutoStop> (camera.gameObject);
+
+		GameManager manager = SceneFiller.Create<GameManager> ("Game Manager", parkingSpots);
+		manager.gameObject.AddComponent<AudioSource> ().enabled = false;
+		manager.thisLevelNumber = level;
+		manager.nextLevelNumber = level + 1;
+		manager.maxTimeInSeconds = 120;
+		manager.hasTimer = true;
+		for (int i = 0; i < parkingSpots; i++) {
+			MainParker spot = SceneFiller.Create<MainParker> ("Parking " + i);
+			spot.myParkingNumber = i;
+			spot.notificationText = "";
+			spot.cameraBtn = null;
+			spot.tickMark = null;
+			spot.transform.position = new Vector3 (0, 0, 50 * (i + 1));
+			spot.gameObject.SetActive (i == 0);
+			manager.allParkings [i] = spot;
+		}
+		SceneFiller.Create<AllCarsContainer> ("AllCarsContainer", 1);
+
+		UIManager ui = SceneFiller.Create<UIManager> ("HUD", 5);
+		ui.steering = SceneFiller.Add<Steering> (ui.steeringWheel);
+		foreach (GameObject popup in new [] { ui.notificationPanel, ui.goodText, ui.parkedPopup, ui.revivePanel, ui.levelLostPopup, ui.autoDrivePopup, ui.watchVideoPopup02 })
+			popup.SetActive (false);
+		// The level's extras.
+		SceneFiller.Create<Key> ().myNumber = level;
+		SceneFiller.Create<Chaser> ();
+		SceneFiller.Create<CheckpointParticleTrigger> ();
+		TSAntiRollBar antiRoll = SceneFiller.Create<TSAntiRollBar> ();
+		antiRoll.wheel1 = SceneFiller.Create<TSSimpleCar_Wheel> ();
+		antiRoll.wheel2 = SceneFiller.Create<TSSimpleCar_Wheel> ();
+		SceneFiller.Add<SWS.AiBehave> (SceneFiller.Create<SWS.minimalMove> ("Traffic car").gameObject);
+		ParkedCarsContainer parked = SceneFiller.Create<ParkedCarsContainer> ("ParkedCarsContainer", 1);
+		parked.allCars [0] = SceneFiller.Prefab<MeshRenderer> ("ParkedCar").gameObject;
+		SceneFiller.Create<GenerateRandomCars> ();
+		SceneFiller.Create<Caltime> ().maxTimeInSeconds = 120;
+		SceneFiller.Create<Map> ();
+		SceneFiller.Create<LoadingScene> ();
+		SceneFiller.Create<AutoParking> ();
+		InGameHUD hud = SceneFiller.Create<InGameHUD> ("InGameHUD", 1);
+		hud.levelIntroTexts = new string [75];
+		manager.gameHUD = hud;
+	}
+
+	static void GameOver ()
+	{
+		GameOver screen = SceneFiller.Create<GameOver> ("GameOver", 3);
+		foreach (GameObject star in screen.star)
+			WithImage (star);
+		screen.RateUsPanel.SetActive (false);
+		GameOverTotalEarningsCalculator earnings = SceneFiller.Create<GameOverTotalEarningsCalculator> ();
+		earnings.gameOver = screen;
+		screen.earningsCalculator = earnings;
+		SceneFiller.Create<LevelClearedTextOptions> ("LevelClearedTextOptions", 3);
 	}
 
 	static void ChapterSelect ()

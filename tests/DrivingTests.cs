@@ -1,0 +1,251 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class DrivingTests : GameTest
+{
+	static GameManager StartLevel (int level, int spots = 1)
+	{
+		Host.parkingSpots = spots;
+		StartAtChapterSelect ();
+		GameplayConstants.isNotFirstGameplay = true;
+		GameplayConstants.isNotDrivingTutorial = true;
+		RALVENIXGameConstants.gameModePF = GameModePF.CITY_DRIVING;
+		RALVENIXGameConstants.startLevelNo = level;
+		LevelDataManager manager = new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ();
+		manager.RestartLevel (level.ToString ());
+		Engine.RunFrames (3);
+		return GameManager.gameManager;
+	}
+
+	[Fact]
+	public void StartingALevelPlacesTheTruckWithItsHealthAndStartsTheTimer ()
+	{
+		GameplayConstants.HotDogTruckLevel = 2;
+		GameManager game = StartLevel (3);
+		Assert.Equal ("Burger_Truck", game.curCar.carName);
+		Assert.Equal (4, game.maxDamage);
+		Assert.Equal (4, game.currentDamage);
+		Assert.NotNull (game.myCar);
+		Assert.True (AudioManager.aud.musicSource.isPlaying || AudioManager.aud.musicSource.clip != null);
+		Assert.Equal (GameManager.AllGameStates.WAITING, game.currentGameState);
+		Tap ();
+		Assert.Equal (GameManager.AllGameStates.INGAME, game.currentGameState);
+		Engine.RunSeconds (3f);
+		Assert.True (game.GetComponent<AudioSource> ().enabled);
+		Assert.InRange (game.timeRemaining, 114, 118);
+
+		// The truck drives through the level's key.
+		Collider truck = game.myCar.gameObject.AddComponent<BoxCollider> ();
+		truck.tag = "Car";
+		Find<Key> ().SendMessage ("OnTriggerEnter", truck);
+		Engine.RunFrames (1);
+		Assert.Equal (1, PlayerPrefs.GetInt ("key3"));
+		Assert.Null (Find<Key> ());
+	}
+
+	static void Tap ()
+	{
+		Input.mouseDown.Add (0);
+		Engine.RunFrames (1);
+	}
+
+	[Fact]
+	public void TheStartDialogueAndControlsChoiceTakeEffect ()
+	{
+		GameManager game = StartLevel (3);
+		InGameHUD hud = game.gameHUD;
+		hud.SelectRHC ();
+		Assert.Equal (GameManager.allDrives.RIGHT_HAND, game.currentDrive);
+		Assert.Equal ((int)GameManager.allDrives.RIGHT_HAND, PlayerPrefs.GetInt ("drive"));
+		Assert.True (UIManager.ui.rightHandControls.activeSelf);
+		Assert.False (UIManager.ui.leftHandControls.activeSelf);
+		hud.SelectLHC ();
+		Assert.True (UIManager.ui.leftHandControls.activeSelf);
+		Assert.True (hud.okButton.interactable);
+		hud.MaultransmissionBtn ();
+		Assert.True (RALVENIXGameConstants.IsManualTransmission);
+		Assert.True (hud.Manual_on.activeSelf);
+		hud.StartGame ();
+		Engine.RunFrames (1);
+		Assert.True (InGameHUD.tutorialCompleted);
+		Assert.Null (Find<InGameHUD> ());
+	}
+}
+
+public class DrivingWinAndLossTests : GameTest
+{
+	static GameManager Play (int level, int spots = 1)
+	{
+		Host.parkingSpots = spots;
+		StartAtChapterSelect ();
+		GameplayConstants.isNotFirstGameplay = true;
+		GameplayConstants.isNotDrivingTutorial = true;
+		RALVENIXGameConstants.gameModePF = GameModePF.CITY_DRIVING;
+		RALVENIXGameConstants.startLevelNo = level;
+		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel (level.ToString ());
+		Engine.RunFrames (3);
+		Input.mouseDown.Add (0);
+		Engine.RunFrames (1);
+		return GameManager.gameManager;
+	}
+
+	// The truck stops in the spot and its wheel sensors all report it inside.
+	static void ParkIn (MainParker spot)
+	{
+		spot.checks = 4;
+		spot.noVelo = true;
+		spot.StartCoroutine (spot.fullParked ());
+		Engine.RunFrames (2);
+	}
+
+	[Fact]
+	public void ParkingInEachSpotInTurnWinsRecordsStarsAndOpensTheEndScreen ()
+	{
+		GameManager game = Play (3, 2);
+		Engine.RunSeconds (4f);
+		ParkIn (game.allParkings [0]);
+		Assert.False (game.allParkings [0].enabled);
+		Assert.True (game.allParkings [1].gameObject.activeSelf);
+		Assert.Equal (game.allParkings [1].transform.position.z, game.arrow.position.z);
+		Assert.Equal (GameManager.AllGameStates.INGAME, game.currentGameState);
+
+		ParkIn (game.allParkings [1]);
+		Assert.True (GameData.levelWon);
+		Assert.True (UIManager.ui.parkedPopup.activeSelf);
+		Assert.Equal (3, RALVENIXGameConstants.currentStarCount);
+		Assert.Equal (3, ScoreManager.GetStarsFor (3));
+		Assert.True (SceneManager.GetSceneByName ("GameOver").isLoaded);
+		Assert.Equal ("00:04", Find<GameOver> ().Timer.text);
+		Assert.True (ScoreManager.IsLevelUnlocked (4));
+		ExpectClockGivenUp ();
+	}
+
+	[Fact]
+	public void ASpotTakenOutOfOrderDoesNotCount ()
+	{
+		GameManager game = Play (3, 2);
+		game.allParkings [1].gameObject.SetActive (true);
+		Engine.RunFrames (1);
+		ParkIn (game.allParkings [1]);
+		Assert.True (game.allParkings [1].enabled);
+		Assert.Equal (GameManager.AllGameStates.INGAME, game.currentGameState);
+		Assert.False (SceneManager.GetSceneByName ("GameOver").isLoaded);
+	}
+
+	[Fact]
+	public void SlowerParkingEarnsFewerStars ()
+	{
+		GameManager game = Play (3);
+		Engine.RunSeconds (80f);
+		game.allParkings [0].SingleColliderPark ();
+		Engine.RunFrames (2);
+		Assert.Equal (1, RALVENIXGameConstants.currentStarCount);
+		ExpectClockGivenUp ();
+	}
+
+	[Fact]
+	public void DamageUpToTheTrucksHealthLosesAfterTheReviveOffer ()
+	{
+		GameManager game = Play (3);
+		GameObject pedestrian = new GameObject ("Pedestrian");
+		pedestrian.AddComponent<Rigidbody> ();
+		pedestrian.AddComponent<Animator> ();
+		pedestrian.AddComponent<TSTrafficAI> ();
+		pedestrian.AddComponent<PedestrianController> ();
+		pedestrian.transform.SetParent (new GameObject ("Path").transform);
+		Engine.RunFrames (1);
+		GameObject truck = game.myCar.gameObject;
+		truck.tag = "Car";
+		for (int hit = 0; hit < 2; hit++)
+			pedestrian.SendMessage ("OnCollisionEnter", new Collision (truck));
+		Engine.RunFrames (1);
+		Assert.Equal (1, game.currentDamage);
+		Assert.Equal (GameManager.AllGameStates.INGAME, game.currentGameState);
+
+		pedestrian.SendMessage ("OnCollisionEnter", new Collision (truck));
+		Engine.RunFrames (2);
+		Assert.Equal (GameManager.AllGameStates.REVIVE, game.currentGameState);
+		Assert.True (UIManager.ui.revivePanel.activeSelf);
+
+		Engine.RunSeconds (3.5f);
+		Assert.Equal (GameManager.AllGameStates.OTHER, game.currentGameState);
+		Assert.True (UIManager.ui.levelLostPopup.activeSelf);
+		Assert.Equal (1, Profile.LoseCount);
+		Assert.False (RALVENIXGameConstants.Level_win_lose);
+	}
+
+	[Fact]
+	public void TheTimerRunningOutLoses ()
+	{
+		GameManager game = Play (3);
+		game.TimeUp ();
+		Assert.Equal ("Time Up", GameData.reasonToLose);
+		Assert.True (UIManager.ui.levelLostPopup.activeSelf);
+		Assert.True (GameManager.levelEnd);
+	}
+}
+
+public class DrivingCameraAndPauseTests : GameTest
+{
+	static GameManager Play ()
+	{
+		Host.parkingSpots = 1;
+		StartAtChapterSelect ();
+		GameplayConstants.isNotFirstGameplay = true;
+		GameplayConstants.isNotDrivingTutorial = true;
+		RALVENIXGameConstants.startLevelNo = 3;
+		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel ("3");
+		Engine.RunFrames (3);
+		Input.mouseDown.Add (0);
+		Engine.RunFrames (1);
+		return GameManager.gameManager;
+	}
+
+	[Fact]
+	public void CamerasSwitchViewsAndFollowTheTruck ()
+	{
+		GameManager game = Play ();
+		CarCameras cam = Camera.main.GetComponent<CarCameras> ();
+		Assert.Same (game.myCar.transform, cam.target);
+		game.myCar.transform.position = new Vector3 (40, 0, 10);
+		Engine.RunSeconds (1f);
+		Assert.InRange (Vector3.Distance (cam.transform.position, game.myCar.transform.position), 1f, 20f);
+
+		cam.NormalCam ();
+		Assert.Equal (180f, cam.yawAngle);
+		Assert.False (cam.isBackCam);
+		cam.NormalCam ();
+		Assert.True (cam.isBackCam);
+		Assert.Equal (0f, cam.yawAngle);
+
+		cam.InteriorCam ();
+		Assert.Same (game.myCar.transform, cam.transform.parent);
+		Assert.Equal (CarCameras.Cameras.Interior, cam.mycamera);
+		cam.BackCam ();
+		Assert.Equal (CarCameras.Cameras.SmoothLookAt, cam.mycamera);
+	}
+
+	[Fact]
+	public void PauseRetryAndChapterSelectFromTheHud ()
+	{
+		GameManager game = Play ();
+		Input.keysDown.Add (KeyCode.Escape);
+		Engine.RunFrames (1);
+		Assert.Equal (0f, Time.timeScale);
+		Assert.True (UIManager.IsEscapePause);
+		Engine.RunFrames (1);
+		Assert.True (SceneManager.GetSceneByName ("Pause").isLoaded);
+
+		LevelDataManager.instance.RestartLevel ("3");
+		Engine.RunFrames (3);
+		Assert.Equal (1f, Time.timeScale);
+		Assert.False (SceneManager.GetSceneByName ("Pause").isLoaded);
+		Assert.NotSame (game, GameManager.gameManager);
+
+		GameManager.gameManager.ChapterSelect ();
+		Engine.RunFrames (1);
+		Assert.Equal ("LevelSelect", SceneManager.GetActiveScene ().name);
+		Assert.True (GameplayConstants.isNotDrivingTutorial);
+	}
+}
