@@ -24,6 +24,18 @@ public static class Host
 		case "GameOver":
 			GameOver ();
 			break;
+		case "AnimatedLoading":
+			AnimatedLoading ();
+			break;
+		case "FoodGameplay":
+			FoodGameplay ();
+			break;
+		case "Loading":
+			SceneFiller.Create<LoadingScene> ();
+			break;
+		case "FoodTutorial":
+			SceneFiller.Create<TutCustomer> ();
+			break;
 		default:
 			if (scene.name.StartsWith ("Level_1_"))
 				DrivingLevel (int.Parse (scene.name.Substring (8)));
@@ -147,7 +159,6 @@ public static class Host
 		SceneFiller.Create<GenerateRandomCars> ();
 		SceneFiller.Create<Caltime> ().maxTimeInSeconds = 120;
 		SceneFiller.Create<Map> ();
-		SceneFiller.Create<LoadingScene> ();
 		SceneFiller.Create<AutoParking> ();
 		InGameHUD hud = SceneFiller.Create<InGameHUD> ("InGameHUD", 1);
 		hud.levelIntroTexts = new string [75];
@@ -164,6 +175,58 @@ public static class Host
 		earnings.gameOver = screen;
 		screen.earningsCalculator = earnings;
 		SceneFiller.Create<LevelClearedTextOptions> ("LevelClearedTextOptions", 3);
+	}
+
+	static void AnimatedLoading ()
+	{
+		SceneFiller.Create<Camera> ("Main Camera").gameObject.tag = "MainCamera";
+		SceneFiller.Create<AnimatedLoading> ("AnimatedLoading", 9);
+		LoadingTips tips = SceneFiller.Create<LoadingTips> ();
+		tips.gameObject.AddComponent<UnityEngine.UI.Text> ();
+		SceneFiller.Create<LoadingScreenSuggestions> ().loadingSuggestions = new [] { "Serve fast.", "Stock up well." };
+	}
+
+	static void FoodGameplay ()
+	{
+		Camera camera = SceneFiller.Create<Camera> ("Main Camera");
+		camera.gameObject.tag = "MainCamera";
+		camera.orthographic = true;
+		camera.transform.position = new Vector3 (0, 0, -10);
+		GameplayUI ui = SceneFiller.Create<GameplayUI> ("GameplayUI", 3);
+		for (int seat = 0; seat < ui.customerEarnings.Length; seat++)
+			ui.customerEarnings [seat] = new GameObject ("Earnings " + seat).AddComponent<ParticleSystem> ();
+		ui.LevelStars = SceneFiller.Create<starFxController> ();
+		ui.LevelStars.gameObject.SetActive (false);
+		ui.pauseManager = SceneFiller.Create<FoodGamePause> ();
+		ui.pauseManager.leavePopup.SetActive (false);
+		MoneyController money = SceneFiller.Create<MoneyController> ();
+		money.gameObject.AddComponent<AudioSource> ();
+		money.playerMoney.AddComponent<TextMesh> ();
+		// A coin to tap, in front of the camera.
+		new GameObject ("coinPack-1", typeof (BoxCollider)).transform.position = new Vector3 (0, 0, 0);
+
+		TruckLevelInventoryManager inventory = SceneFiller.Create<TruckLevelInventoryManager> ();
+		for (int slot = 0; slot < 8; slot++) {
+			GameObject tray = new GameObject ("Tray " + slot, typeof (SpriteRenderer));
+			GameObject food = new GameObject ("Food " + slot, typeof (MeshRenderer), typeof (BoxCollider));
+			for (int part = 0; part < 3; part++)
+				new GameObject ("Part " + part, typeof (MeshRenderer)).transform.SetParent (food.transform);
+			inventory.allTrays.Add (tray);
+			inventory.allFoodItems.Add (food);
+			inventory.trayLevelDetails.Add (new GameObject ("Detail " + slot));
+		}
+		for (int i = 0; i < 3; i++) {
+			inventory.mainMaterials.Add (new Material ());
+			inventory.sideMaterials.Add (new Material ());
+			inventory.drinkMaterials.Add (new Material ());
+		}
+		foreach (var textures in new [] { inventory.hotDogTextures, inventory.iceCreamTextures, inventory.chineseTextures, inventory.mexicanTextures })
+			for (int i = 0; i < 8; i++)
+				textures.Add (new Texture2D (1, 1));
+		SceneFiller.Create<BGHandler> ("BGHandler", 3).gameObject.AddComponent<SpriteRenderer> ();
+		SceneFiller.Create<BonusPopupTextUpdater> ("BonusPopupTextUpdater", 2);
+		SceneFiller.Create<InterimScreenSuggestions> ("InterimScreenSuggestions", 2);
+		SceneFiller.Create<ProductManager> ("ProductManager", 3);
 	}
 
 	static void ChapterSelect ()

@@ -217,15 +217,69 @@ namespace UnityEngine
 		public static int GetMask (params string[] layerNames) { return ~0; }
 	}
 
-	/// <summary>There is no physics world: a ray hits nothing.</summary>
+	/// <summary>Physics queries against the colliders in the scene (boxes and spheres, at their transform's position and scale); nothing moves by itself.</summary>
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3 (0, -9.81f, 0);
 
-		public static bool Raycast (Ray ray, out RaycastHit hitInfo) { hitInfo = default (RaycastHit); return false; }
-		public static bool Raycast (Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = default (RaycastHit); return false; }
-		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { hitInfo = default (RaycastHit); return false; }
-		public static bool Raycast (Vector3 origin, Vector3 direction, float maxDistance) { return false; }
+		public static bool Raycast (Ray ray, out RaycastHit hitInfo) { return Raycast (ray, out hitInfo, float.PositiveInfinity); }
+
+		public static bool Raycast (Ray ray, out RaycastHit hitInfo, float maxDistance)
+		{
+			hitInfo = default (RaycastHit);
+			float nearest = maxDistance;
+			foreach (Collider c in Object.FindObjectsOfType<Collider> ()) {
+				float d;
+				if (c.enabled && !c.isTrigger && Hit (c, ray, out d) && d <= nearest) {
+					nearest = d;
+					hitInfo = new RaycastHit { collider = c, distance = d, point = ray.GetPoint (d) };
+				}
+			}
+			return hitInfo.collider != null;
+		}
+
+		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { return Raycast (new Ray (origin, direction), out hitInfo, maxDistance); }
+		public static bool Raycast (Vector3 origin, Vector3 direction, float maxDistance) { return Raycast (new Ray (origin, direction), out RaycastHit hit, maxDistance); }
+
+		static bool Hit (Collider c, Ray ray, out float distance)
+		{
+			distance = 0f;
+			Transform t = c.transform;
+			if (c is SphereCollider sphere) {
+				Vector3 s = t.lossyScale;
+				float r = sphere.radius * Mathf.Max (Mathf.Abs (s.x), Mathf.Max (Mathf.Abs (s.y), Mathf.Abs (s.z)));
+				Vector3 oc = ray.origin - t.TransformPoint (sphere.center);
+				float b = Vector3.Dot (oc, ray.direction), q = oc.sqrMagnitude - r * r, disc = b * b - q;
+				if (disc < 0f)
+					return false;
+				distance = -b - Mathf.Sqrt (disc);
+				if (distance < 0f)
+					distance = -b + Mathf.Sqrt (disc);
+				return distance >= 0f;
+			}
+			if (!(c is BoxCollider box))
+				return false;
+			// The ray in the box's own space, where the box spans center ± size / 2.
+			Vector3 o = t.InverseTransformPoint (ray.origin);
+			Vector3 dir = t.InverseTransformPoint (ray.origin + ray.direction) - o;
+			float near = float.NegativeInfinity, far = float.PositiveInfinity;
+			for (int i = 0; i < 3; i++) {
+				float min = box.center [i] - box.size [i] / 2f, max = box.center [i] + box.size [i] / 2f;
+				if (Mathf.Abs (dir [i]) < 1e-8f) {
+					if (o [i] < min || o [i] > max)
+						return false;
+					continue;
+				}
+				float t1 = (min - o [i]) / dir [i], t2 = (max - o [i]) / dir [i];
+				near = Mathf.Max (near, Mathf.Min (t1, t2));
+				far = Mathf.Min (far, Mathf.Max (t1, t2));
+			}
+			if (near > far || far < 0f)
+				return false;
+			// Back to world units along the ray.
+			distance = Vector3.Distance (ray.origin, t.TransformPoint (o + dir * Mathf.Max (near, 0f)));
+			return true;
+		}
 	}
 
 	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
@@ -252,11 +306,14 @@ namespace UnityEngine
 			}
 		}
 
-		// The screen is a plain projection straight ahead of the camera.
+		// An orthographic camera sends parallel rays from the screen's point; a perspective one spreads them by its field of view.
 		public Ray ScreenPointToRay (Vector3 position)
 		{
-			var v = new Vector3 (position.x / Screen.width - 0.5f, position.y / Screen.height - 0.5f, 1f);
-			return new Ray (transform.position, transform.rotation * v);
+			float x = position.x / Screen.width - 0.5f, y = position.y / Screen.height - 0.5f;
+			if (orthographic)
+				return new Ray (transform.position + transform.rotation * new Vector3 (x * 2f * orthographicSize * aspect, y * 2f * orthographicSize, 0f), transform.forward);
+			float h = 2f * Mathf.Sin (fieldOfView * Mathf.Deg2Rad / 2f) / Mathf.Cos (fieldOfView * Mathf.Deg2Rad / 2f);
+			return new Ray (transform.position, transform.rotation * new Vector3 (x * h * aspect, y * h, 1f));
 		}
 
 		public Vector3 WorldToScreenPoint (Vector3 position)
