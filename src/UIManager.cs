@@ -89,6 +89,16 @@ public class UIManager : MonoBehaviour
 				stars++;
 		}
 		RALVENIXGameConstants.currentStarCount = stars;
+		// Three-star levels of each day, which the end screen's rate-us popup counts.
+		if (stars == 3) {
+			TodayType day = DateMaster.instance.returnDays ();
+			if (day == TodayType.DAY1)
+				RALVENIXGameConstants.RateUs_3_StarCountDay_1++;
+			else if (day == TodayType.DAY2)
+				RALVENIXGameConstants.RateUs_3_StarCountDay_2++;
+			else
+				RALVENIXGameConstants.RateUs_3_StarCountDay_3++;
+		}
 		if (stars > ScoreManager.GetStarsFor (level))
 			PlayerPrefs.SetInt (RALVENIXGameConstants.KEY_LEVELSTARS + level, stars);
 		UpdateStars (stars);

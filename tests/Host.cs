@@ -173,6 +173,7 @@ public static class Host
 		screen.RateUsPanel.SetActive (false);
 		GameOverTotalEarningsCalculator earnings = SceneFiller.Create<GameOverTotalEarningsCalculator> ();
 		earnings.gameOver = screen;
+		earnings.levelBonusPopup.SetActive (false);
 		screen.earningsCalculator = earnings;
 		SceneFiller.Create<LevelClearedTextOptions> ("LevelClearedTextOptions", 3);
 	}
