@@ -45,8 +45,7 @@ public class Profile : MonoBehaviour
 
     public void UpdateDistance(int value)
     {
-        DistanceTravelled += (int)timeSinceGameStarted;
-        timeSinceGameStarted = 0;
+        DistanceTravelled += value;
     }
 
     public static int DistanceTravelled
@@ -131,7 +130,8 @@ public class Profile : MonoBehaviour
 
     private void UpdateTime()
     {
-        UpdateTimeSpent(Time.time);
+        UpdateTimeSpent(timeSinceGameStarted);
+        timeSinceGameStarted = 0;
     }
 
     public int UpdateTimeSpent(float value)

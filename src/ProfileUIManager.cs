@@ -40,7 +40,7 @@ public class ProfileUIManager : MonoBehaviour
 
     void DisplayValues()
     {
-        userName.text = Profile.UserName;
+        userName.text = RALVENIXGameConstants.playerName;
         progressPercent.text = ((float)(progCount / 75.0f) * 100).ToString("#.0", CultureInfo.InvariantCulture) + "%";
         progress.value = ((float)(progCount / 75.0f) * 100);
         customersServed.text = RALVENIXGameConstants.TotalCustomerCount.ToString();

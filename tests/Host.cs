@@ -30,6 +30,9 @@ public static class Host
 		case "FoodGameplay":
 			FoodGameplay ();
 			break;
+		case "Profile":
+			SceneFiller.Create<ProfileUIManager> ();
+			break;
 		case "Loading":
 			SceneFiller.Create<LoadingScene> ();
 			break;
