@@ -55,7 +55,7 @@ public class DynamicAlsoPlay : MonoBehaviour
 		
 		if (req.error == null)
 		{
-			// Expects result.more_games.one/two/three, each with image_url, click_url and
+			// Expects result.more_games.one/two/three/four, each with image_url, click_url and
 			// campaign. A missing key throws and ends the coroutine there.
 			Hashtable reqData = (Hashtable) MiniJSON.jsonDecode(req.text);
 			Hashtable result = reqData["result"] as Hashtable;
@@ -107,8 +107,21 @@ public class DynamicAlsoPlay : MonoBehaviour
 			clickURL03 = promoNo_3["click_url"].ToString();		
 			promo03 = promoNo_3["campaign"].ToString();
 
+			Hashtable promoNo_4 = promo["four"] as Hashtable;
+			
+			imgLink04 = new WWW (promoNo_4["image_url"].ToString());
+			
+			yield return imgLink04;
+			
+			if (imgLink04.error == null && imgLink04.texture != null)
+			{
+				alsoPlayImg04.texture = imgLink04.texture;
+			}
 
-			// Reached only after tiles one to three are processed, and it checks the first tile
+			clickURL04 = promoNo_4["click_url"].ToString();		
+			promo04 = promoNo_4["campaign"].ToString();
+
+			// Reached only after all four tiles are processed, and it checks the first tile
 			// alone.
 			if (alsoPlayImg01.texture != null )
 			{

@@ -7,7 +7,7 @@ using System.IO;
 public class RALVENIXYoYocaching : MonoBehaviour 
 {
 	public static RALVENIXYoYocaching yoyo;
-	RawImage yoyoImage;
+	public RawImage yoyoImage;
 	public static bool yoyoLoaded = false;
 	public static string yoyoClickURL; 
 	Dictionary<int,byte[]> savedYoYos = new Dictionary<int, byte[]>();
