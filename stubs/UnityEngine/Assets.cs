@@ -10,7 +10,9 @@ namespace UnityEngine
 		public virtual int height { get; set; }
 	}
 
-	public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5, DXT1 = 10, DXT5 = 12 }
+
+
+	public enum TextureFormat { RGBA32 = 4 }
 
 	public class Texture2D : Texture
 	{
@@ -63,7 +65,6 @@ namespace UnityEngine
 		}
 
 		public byte[] EncodeToPNG () { return bytes; }
-		public void Apply () { }
 	}
 
 	public class Sprite : Object
@@ -75,35 +76,11 @@ namespace UnityEngine
 		public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return Create (texture, rect, pivot); }
 	}
 
-	public class Shader : Object
-	{
-		public static Shader Find (string name) { return new Shader { name = name }; }
-	}
-
 	public class Material : Object
 	{
 		public Texture mainTexture;
 		public Color color = Color.white;
-		public Shader shader;
-
-		public Material () { }
-		public Material (Material source) { mainTexture = source.mainTexture; color = source.color; shader = source.shader; }
-		public Material (Shader shader) { this.shader = shader; }
-
-		public void SetColor (string property, Color value) { color = value; }
-		public void SetTexture (string property, Texture value) { mainTexture = value; }
 	}
 
-	public class AudioClip : Object
-	{
-		public float length;
-	}
-
-	public class Font : Object { }
-
-	public class Mesh : Object { }
-
-	public class PhysicMaterial : Object { }
-
-	public class RuntimeAnimatorController : Object { }
+	public class AudioClip : Object { }
 }

@@ -8,84 +8,46 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material material = new Material ();
-		public Material sharedMaterial;
 		public Material[] materials = new Material [0];
-		public Material[] sharedMaterials = new Material [0];
 	}
 
 	public class MeshRenderer : Renderer { }
-
-	public class SkinnedMeshRenderer : Renderer { }
 
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
 		public Color color = Color.white;
-		public bool flipX;
-	}
-
-	public class LineRenderer : Renderer { }
-
-	public class TrailRenderer : Renderer { }
-
-	public class MeshFilter : Component
-	{
-		public Mesh mesh;
-		public Mesh sharedMesh;
 	}
 
 	public class TextMesh : Component
 	{
 		public string text = "";
-		public Color color = Color.white;
-		public int fontSize;
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
-		public bool playOnAwake = true;
 		bool playing;
 
 		public bool isPlaying { get { return playing && enabled && gameObject.activeInHierarchy; } }
 
 		public void Play () { playing = clip != null; }
-		public void Play (ulong delay) { Play (); }
 		public void Stop () { playing = false; }
-		public void Pause () { playing = false; }
-		public void UnPause () { playing = clip != null; }
 		public void PlayOneShot (AudioClip oneShot) { }
-		public void PlayOneShot (AudioClip oneShot, float volumeScale) { }
-	}
-
-	public class AudioListener : Behaviour
-	{
-		public static float volume = 1f;
-		public static bool pause;
 	}
 
 	public class Animator : Behaviour
 	{
-		public float speed = 1f;
-		public RuntimeAnimatorController runtimeAnimatorController;
 		readonly System.Collections.Generic.Dictionary<string, object> parameters = new System.Collections.Generic.Dictionary<string, object> ();
 
 		public string currentState { get; private set; }
 
 		public void Play (string stateName) { currentState = stateName; }
-		public void Play (string stateName, int layer) { currentState = stateName; }
-		public void Play (string stateName, int layer, float normalizedTime) { currentState = stateName; }
 		public void StopPlayback () { }
-		public void SetTrigger (string name) { parameters [name] = true; }
-		public void ResetTrigger (string name) { parameters.Remove (name); }
 		public void SetBool (string name, bool value) { parameters [name] = value; }
 		public bool GetBool (string name) { return parameters.TryGetValue (name, out object v) && (bool)v; }
-		public void SetInteger (string name, int value) { parameters [name] = value; }
-		public int GetInteger (string name) { return parameters.TryGetValue (name, out object v) ? (int)v : 0; }
 		public void SetFloat (string name, float value) { parameters [name] = value; }
 		public float GetFloat (string name) { return parameters.TryGetValue (name, out object v) ? (float)v : 0f; }
 	}
@@ -106,14 +68,10 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 
 		public void Play () { isPlaying = true; }
-		public void Play (bool withChildren) { isPlaying = true; }
 		public void Stop () { isPlaying = false; }
-		public void Pause () { isPlaying = false; }
 	}
 
 	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
 	public class Rigidbody : Component
 	{
@@ -121,29 +79,16 @@ namespace UnityEngine
 		public float drag;
 		public float angularDrag = 0.05f;
 		public bool useGravity = true;
-		public bool isKinematic;
 		public bool freezeRotation;
 		public RigidbodyConstraints constraints;
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
-		public Vector3 centerOfMass;
-
-		public void AddForce (Vector3 force) { AddForce (force, ForceMode.Force); }
-		public void AddForce (Vector3 force, ForceMode mode) { velocity += force / mass * Engine.FrameStep; }
-		public void AddForceAtPosition (Vector3 force, Vector3 position) { AddForce (force); }
-		public void AddRelativeForce (Vector3 force) { AddForce (transform.rotation * force); }
-		public void MovePosition (Vector3 position) { transform.position = position; }
-		public void MoveRotation (Quaternion rotation) { transform.rotation = rotation; }
-		public void Sleep () { velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp () { }
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public PhysicMaterial material;
-		public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody> (); } }
 	}
 
 	public class BoxCollider : Collider
@@ -158,21 +103,6 @@ namespace UnityEngine
 		public float radius = 0.5f;
 	}
 
-	public class CapsuleCollider : Collider { }
-
-	public class MeshCollider : Collider { }
-
-	public class WheelCollider : Collider
-	{
-		public float motorTorque, brakeTorque, steerAngle, radius = 0.5f, rpm;
-	}
-
-	public struct ContactPoint
-	{
-		public Vector3 point;
-		public Vector3 normal;
-	}
-
 	/// <summary>What OnCollisionEnter receives: the host makes one for the object that was hit.</summary>
 	public class Collision
 	{
@@ -180,10 +110,6 @@ namespace UnityEngine
 
 		public GameObject gameObject { get; private set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public Collider collider { get { return gameObject.GetComponent<Collider> (); } }
-		public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody> (); } }
-		public Vector3 relativeVelocity;
-		public ContactPoint[] contacts = new ContactPoint [0];
 	}
 
 	public struct Ray
@@ -202,26 +128,14 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public Vector3 normal;
 		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider?.transform; } }
 	}
 
-	public struct LayerMask
-	{
-		public int value;
-
-		public static implicit operator int (LayerMask mask) { return mask.value; }
-		public static int NameToLayer (string layerName) { return 0; }
-		public static int GetMask (params string[] layerNames) { return ~0; }
-	}
-
 	/// <summary>Physics queries against the colliders in the scene (boxes and spheres, at their transform's position and scale); nothing moves by itself.</summary>
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3 (0, -9.81f, 0);
-
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo) { return Raycast (ray, out hitInfo, float.PositiveInfinity); }
 
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo, float maxDistance)
@@ -238,8 +152,6 @@ namespace UnityEngine
 			return hitInfo.collider != null;
 		}
 
-		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { return Raycast (new Ray (origin, direction), out hitInfo, maxDistance); }
-		public static bool Raycast (Vector3 origin, Vector3 direction, float maxDistance) { return Raycast (new Ray (origin, direction), out RaycastHit hit, maxDistance); }
 
 		static bool Hit (Collider c, Ray ray, out float distance)
 		{
@@ -282,20 +194,12 @@ namespace UnityEngine
 		}
 	}
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public float orthographicSize = 5f;
 		public bool orthographic;
-		public float depth;
-		public int cullingMask = -1;
-		public Color backgroundColor;
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public Rect rect = new Rect (0, 0, 1, 1);
 
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
@@ -315,48 +219,5 @@ namespace UnityEngine
 			float h = 2f * Mathf.Sin (fieldOfView * Mathf.Deg2Rad / 2f) / Mathf.Cos (fieldOfView * Mathf.Deg2Rad / 2f);
 			return new Ray (transform.position, transform.rotation * new Vector3 (x * h * aspect, y * h, 1f));
 		}
-
-		public Vector3 WorldToScreenPoint (Vector3 position)
-		{
-			Vector3 local = Quaternion.Inverse (transform.rotation) * (position - transform.position);
-			return new Vector3 ((local.x / local.z + 0.5f) * Screen.width, (local.y / local.z + 0.5f) * Screen.height, local.z);
-		}
-	}
-
-	public enum LightType { Spot, Directional, Point }
-
-	public class Light : Behaviour
-	{
-		public float intensity = 1f;
-		public Color color = Color.white;
-		public LightType type = LightType.Point;
-	}
-
-	public class Projector : Behaviour { }
-
-	public class Skybox : Behaviour
-	{
-		public Material material;
-	}
-
-	public static class RenderSettings
-	{
-		public static Material skybox;
-		public static bool fog;
-		public static Color ambientLight;
-	}
-
-	public static class QualitySettings
-	{
-		public static int vSyncCount;
-		public static int GetQualityLevel () { return 0; }
-		public static void SetQualityLevel (int index) { }
-	}
-
-	public static class SystemInfo
-	{
-		public static string deviceUniqueIdentifier { get { return "device"; } }
-		public static string deviceModel { get { return "Stand-in device"; } }
-		public static int systemMemorySize { get { return 4096; } }
 	}
 }

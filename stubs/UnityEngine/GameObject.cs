@@ -7,8 +7,6 @@ namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
-
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component> ();
@@ -18,7 +16,6 @@ namespace UnityEngine
 		bool activeSelfValue = true;
 
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject () : this ("New Game Object") { }
 
@@ -50,8 +47,6 @@ namespace UnityEngine
 			if (before != activeInHierarchy)
 				Engine.ActiveChanged (this, !before);
 		}
-
-		public bool CompareTag (string value) { return tag == value; }
 
 		internal Component AddComponentUnawake (Type type)
 		{
@@ -128,13 +123,6 @@ namespace UnityEngine
 				Debug.LogError ("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void BroadcastMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			SendMessage (methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform)
-				child.gameObject.BroadcastMessage (methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
-
 		public static GameObject Find (string name)
 		{
 			if (name.Contains ("/")) {
@@ -152,16 +140,7 @@ namespace UnityEngine
 			return Engine.LiveObjects ().FirstOrDefault (go => go.name == name && go.activeInHierarchy);
 		}
 
-		public static GameObject FindWithTag (string tag) { return FindGameObjectWithTag (tag); }
-		public static GameObject FindGameObjectWithTag (string tag) { return FindGameObjectsWithTag (tag).FirstOrDefault (); }
 		public static GameObject[] FindGameObjectsWithTag (string tag) { return Engine.LiveObjects ().Where (go => go.tag == tag && go.activeInHierarchy).ToArray (); }
-
-		public static GameObject CreatePrimitive (PrimitiveType type)
-		{
-			var go = new GameObject (type.ToString ());
-			go.AddComponent<MeshRenderer> ();
-			return go;
-		}
 	}
 
 	public class Component : Object
@@ -173,9 +152,7 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
-		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 
-		public bool CompareTag (string value) { return gameObject.CompareTag (value); }
 		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 		public Component GetComponent (string type) { return gameObject.GetComponent (type); }
@@ -186,7 +163,6 @@ namespace UnityEngine
 		public void SendMessage (string methodName) { gameObject.SendMessage (methodName); }
 		public void SendMessage (string methodName, object value) { gameObject.SendMessage (methodName, value); }
 		public void SendMessage (string methodName, object value, SendMessageOptions options) { gameObject.SendMessage (methodName, value, options); }
-		public void BroadcastMessage (string methodName, object value = null) { gameObject.BroadcastMessage (methodName, value); }
 	}
 
 	public class Behaviour : Component

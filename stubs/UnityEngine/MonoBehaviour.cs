@@ -10,8 +10,6 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 
-		public bool useGUILayout = true;
-
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine); }
 
 		public Coroutine StartCoroutine (string methodName) { return StartCoroutine (methodName, null); }
@@ -31,13 +29,11 @@ namespace UnityEngine
 		public void StopCoroutine (Coroutine routine) { Engine.StopCoroutines (this, c => c == routine); }
 		public void StopCoroutine (IEnumerator routine) { Engine.StopCoroutines (this, c => c.routine == routine); }
 		public void StopCoroutine (string methodName) { Engine.StopCoroutines (this, c => c.methodName == methodName); }
-		public void StopAllCoroutines () { Engine.StopCoroutines (this, c => true); }
 
 		public void Invoke (string methodName, float time) { Engine.Invoke (this, methodName, time, -1f); }
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Engine.Invoke (this, methodName, time, repeatRate); }
 		public void CancelInvoke () { Engine.CancelInvoke (this, null); }
 		public void CancelInvoke (string methodName) { Engine.CancelInvoke (this, methodName); }
-		public bool IsInvoking (string methodName) { return Engine.IsInvoking (this, methodName); }
 
 		public static void print (object message) { Debug.Log (message); }
 	}
@@ -58,30 +54,12 @@ namespace UnityEngine
 
 	public class WaitForEndOfFrame : YieldInstruction { }
 
-	public class WaitForFixedUpdate : YieldInstruction { }
-
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
 		public object Current { get { return null; } }
 		public bool MoveNext () { return keepWaiting; }
 		public void Reset () { }
-	}
-
-	public class WaitUntil : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-
-		public WaitUntil (Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting { get { return !predicate (); } }
-	}
-
-	public class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-
-		public WaitWhile (Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting { get { return predicate (); } }
 	}
 
 	public sealed class Coroutine : YieldInstruction
@@ -108,8 +86,6 @@ namespace UnityEngine
 
 		public bool isDone { get { return done; } }
 		public float progress { get { return done ? 1f : 0f; } }
-		public bool allowSceneActivation = true;
-		public int priority;
 	}
 
 	internal static class Messages

@@ -40,8 +40,6 @@ namespace UnityEngine
 			Engine.ScheduleDestroy (obj, t);
 		}
 
-		public static void DestroyImmediate (Object obj) { Engine.DestroyNow (obj); }
-
 		public static void DontDestroyOnLoad (Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -113,7 +111,6 @@ namespace UnityEngine
 		{
 			var copy = new GameObject (source.name);
 			copy.tag = source.tag;
-			copy.layer = source.layer;
 			copy.SetActiveSelf (source.activeSelf);
 			map [source] = copy;
 			map [source.transform] = copy.transform;
@@ -158,27 +155,4 @@ namespace UnityEngine
 	[AttributeUsage (AttributeTargets.Field)]
 	public class HideInInspector : Attribute { }
 
-	[AttributeUsage (AttributeTargets.Field)]
-	public class HeaderAttribute : Attribute { public HeaderAttribute (string header) { } }
-
-	[AttributeUsage (AttributeTargets.Field)]
-	public class RangeAttribute : Attribute { public RangeAttribute (float min, float max) { } }
-
-	[AttributeUsage (AttributeTargets.Field)]
-	public class TooltipAttribute : Attribute { public TooltipAttribute (string tooltip) { } }
-
-	[AttributeUsage (AttributeTargets.Field)]
-	public class SpaceAttribute : Attribute { public SpaceAttribute () { } public SpaceAttribute (float height) { } }
-
-	[AttributeUsage (AttributeTargets.Field)]
-	public class TextAreaAttribute : Attribute { public TextAreaAttribute () { } public TextAreaAttribute (int min, int max) { } }
-
-	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
-	public class RequireComponent : Attribute { public RequireComponent (Type type) { } }
-
-	[AttributeUsage (AttributeTargets.Class)]
-	public class ExecuteInEditMode : Attribute { }
-
-	[AttributeUsage (AttributeTargets.Class)]
-	public class AddComponentMenu : Attribute { public AddComponentMenu (string menu) { } }
 }

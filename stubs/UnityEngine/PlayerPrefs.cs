@@ -45,7 +45,6 @@ namespace UnityEngine
 
 		public static string GetString (string key, string defaultValue = "") { return Get (key, 's') ?? defaultValue; }
 		public static bool HasKey (string key) { return Values.ContainsKey (key); }
-		public static void DeleteKey (string key) { Values.Remove (key); }
 		public static void DeleteAll () { Values.Clear (); }
 
 		public static void Save () { File.WriteAllText (FilePath, JsonSerializer.Serialize (Values)); }

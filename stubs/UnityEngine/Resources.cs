@@ -45,8 +45,6 @@ namespace UnityEngine
 				return null;
 			return Directory.GetFiles (dir).FirstOrDefault (f => Path.GetFileNameWithoutExtension (f) == name);
 		}
-
-		public static AsyncOperation UnloadUnusedAssets () { return new AsyncOperation { done = true }; }
 	}
 
 	public class TextAsset : Object

@@ -18,8 +18,6 @@ namespace UnityEngine.SceneManagement
 
 		public string name { get { return sceneName; } }
 		public bool isLoaded { get { return sceneName != null && SceneManager.loaded.Contains (sceneName); } }
-		public bool IsValid () { return sceneName != null; }
-		public int buildIndex { get { return SceneManager.IndexOf (sceneName); } }
 
 		public GameObject[] GetRootGameObjects ()
 		{
@@ -35,7 +33,6 @@ namespace UnityEngine.SceneManagement
 		static readonly List<(string name, LoadSceneMode mode, AsyncOperation op)> requests = new List<(string, LoadSceneMode, AsyncOperation)> ();
 
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-		public static event UnityAction<Scene> sceneUnloaded;
 
 		public static int sceneCount { get { return loaded.Count; } }
 
@@ -56,8 +53,8 @@ namespace UnityEngine.SceneManagement
 			loaded.Clear ();
 			requests.Clear ();
 			sceneLoaded = null;
-			sceneUnloaded = null;
 		}
+
 
 		public static Scene GetActiveScene () { return new Scene (loaded.FirstOrDefault () ?? ""); }
 		public static Scene GetSceneAt (int index) { return new Scene (loaded [index]); }
@@ -91,7 +88,6 @@ namespace UnityEngine.SceneManagement
 			foreach (GameObject go in new Scene (sceneName).GetRootGameObjects ())
 				Engine.DestroyNow (go);
 			loaded.Remove (sceneName);
-			sceneUnloaded?.Invoke (new Scene (sceneName));
 			return true;
 		}
 

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
 	public class Transform : Component, IEnumerable
 	{
 		readonly List<Transform> children = new List<Transform> ();
@@ -17,7 +15,6 @@ namespace UnityEngine
 
 		public Transform parent { get { return parentValue; } set { SetParent (value); } }
 		public Transform root { get { return parentValue == null ? this : parentValue.root; } }
-		public int childCount { get { return children.Count; } }
 
 		public void SetParent (Transform newParent) { SetParent (newParent, true); }
 
@@ -51,14 +48,6 @@ namespace UnityEngine
 
 		public Transform FindChild (string name) { return Find (name); }
 
-		public bool IsChildOf (Transform other)
-		{
-			for (Transform t = this; t != null; t = t.parentValue)
-				if (t == other)
-					return true;
-			return false;
-		}
-
 		public IEnumerator GetEnumerator () { return children.ToArray ().GetEnumerator (); }
 
 		public Vector3 position {
@@ -80,6 +69,8 @@ namespace UnityEngine
 
 		public Vector3 TransformPoint (Vector3 point) { return position + rotation * Vector3.Scale (lossyScale, point); }
 
+		public void Rotate (Vector3 eulers) { localRotation = localRotation * Quaternion.Euler (eulers); }
+
 		public Vector3 InverseTransformPoint (Vector3 point)
 		{
 			Vector3 local = Quaternion.Inverse (rotation) * (point - position);
@@ -87,36 +78,6 @@ namespace UnityEngine
 			return new Vector3 (s.x == 0 ? 0 : local.x / s.x, s.y == 0 ? 0 : local.y / s.y, s.z == 0 ? 0 : local.z / s.z);
 		}
 
-		public Vector3 TransformDirection (Vector3 direction) { return rotation * direction; }
-		public Vector3 InverseTransformDirection (Vector3 direction) { return Quaternion.Inverse (rotation) * direction; }
-
-		public void Translate (Vector3 translation) { Translate (translation, Space.Self); }
-
-		public void Translate (Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.Self ? rotation * translation : translation;
-		}
-
-		public void Translate (float x, float y, float z) { Translate (new Vector3 (x, y, z)); }
-
-		public void Rotate (Vector3 eulers) { Rotate (eulers, Space.Self); }
-
-		public void Rotate (Vector3 eulers, Space relativeTo)
-		{
-			if (relativeTo == Space.Self)
-				localRotation = localRotation * Quaternion.Euler (eulers);
-			else
-				rotation = Quaternion.Euler (eulers) * rotation;
-		}
-
-		public void Rotate (float x, float y, float z) { Rotate (new Vector3 (x, y, z)); }
-
-		public void RotateAround (Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis (angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 
 		public void LookAt (Transform target) { LookAt (target.position); }
 
@@ -126,34 +87,10 @@ namespace UnityEngine
 			if (direction != Vector3.zero)
 				rotation = Quaternion.LookRotation (direction);
 		}
-
-		public void SetAsFirstSibling ()
-		{
-			if (parentValue == null)
-				return;
-			parentValue.children.Remove (this);
-			parentValue.children.Insert (0, this);
-		}
-
-		public void SetAsLastSibling ()
-		{
-			if (parentValue == null)
-				return;
-			parentValue.children.Remove (this);
-			parentValue.children.Add (this);
-		}
 	}
 
 	public class RectTransform : Transform
 	{
 		public Vector2 anchoredPosition;
-		public Vector2 sizeDelta;
-		public Vector2 anchorMin;
-		public Vector2 anchorMax;
-		public Vector2 pivot = new Vector2 (0.5f, 0.5f);
-		public Vector2 offsetMin;
-		public Vector2 offsetMax;
-
-		public Rect rect { get { return new Rect (-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); } }
 	}
 }

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : CustomYieldInstruction, IDisposable
+	public class WWW : CustomYieldInstruction
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds (30) };
 
@@ -24,12 +24,9 @@ namespace UnityEngine
 			request = Fetch (Redirect (url), postData);
 		}
 
-		public WWW (string url, WWWForm form) : this (url, form.data) { }
-
 		public string url { get; private set; }
 		public bool isDone { get { return request.IsCompleted; } }
 		public override bool keepWaiting { get { return !isDone; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
 
 		public string error {
 			get {
@@ -51,12 +48,7 @@ namespace UnityEngine
 			}
 		}
 
-		public void LoadImageIntoTexture (Texture2D texture) { texture.LoadImage (bytes); }
-
-		public void Dispose () { }
-
 		public static string EscapeURL (string s) { return Uri.EscapeDataString (s).Replace ("%20", "+"); }
-		public static string UnEscapeURL (string s) { return Uri.UnescapeDataString (s.Replace ("+", " ")); }
 
 		internal static string Redirect (string url)
 		{
@@ -88,22 +80,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class WWWForm
-	{
-		readonly StringBuilder fields = new StringBuilder ();
-
-		public void AddField (string fieldName, string value)
-		{
-			if (fields.Length > 0)
-				fields.Append ('&');
-			fields.Append (Uri.EscapeDataString (fieldName)).Append ('=').Append (Uri.EscapeDataString (value));
-		}
-
-		public void AddField (string fieldName, int value) { AddField (fieldName, value.ToString ()); }
-
-		public byte[] data { get { return Encoding.UTF8.GetBytes (fields.ToString ()); } }
-	}
-
 	public static class Caching
 	{
 		public static bool ready { get { return true; } }
@@ -114,6 +90,5 @@ namespace UnityEngine
 		static readonly System.Text.Json.JsonSerializerOptions options = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
 
 		public static T FromJson<T> (string json) { return System.Text.Json.JsonSerializer.Deserialize<T> (json, options); }
-		public static string ToJson (object obj) { return System.Text.Json.JsonSerializer.Serialize (obj, obj.GetType (), options); }
 	}
 }
