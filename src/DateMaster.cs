@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class DateMaster
@@ -13,7 +14,7 @@ public class DateMaster
 	{
 		if (!PlayerPrefs.HasKey ("FirstPlayDate"))
 			PlayerPrefs.SetString ("FirstPlayDate", DateTime.Today.ToString ("yyyy-MM-dd"));
-		int days = (DateTime.Today - DateTime.Parse (PlayerPrefs.GetString ("FirstPlayDate"))).Days;
+		int days = (DateTime.Today - DateTime.ParseExact (PlayerPrefs.GetString ("FirstPlayDate"), "yyyy-MM-dd", CultureInfo.InvariantCulture)).Days;
 		if (days <= 0)
 			return TodayType.DAY1;
 		return days == 1 ? TodayType.DAY2 : TodayType.DAY3;

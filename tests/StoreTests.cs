@@ -94,8 +94,9 @@ public class StoreTests : GameTest
 		Online ();
 		StartAtChapterSelect ();
 		Environment.SetEnvironmentVariable ("GAME_HOST_MAP", clock.HostMapEntry);
+		// The store is built and not yet started.
 		Find<ChapterSelect> ().OpenStore ();
-		Engine.RunFrames (2);
+		Engine.RunFrames (1);
 		return Find<Store> ();
 	}
 
@@ -123,6 +124,7 @@ public class StoreTests : GameTest
 			Store store = OpenStoreWithClock (clock);
 			store.rewardNotification.SetActive (true);
 			RunUntil (() => !store.rewardNotification.activeSelf);
+			Assert.Empty (Engine.Errors);
 		}
 	}
 

@@ -169,6 +169,7 @@ public class EndScreenTests : GameTest
 	[Theory]
 	[InlineData ("Replay", "LevelSelect", 3)]
 	[InlineData ("OpenNextLevel", "LevelSelect", 4)]
+	[InlineData ("OpenLevelSelect", "LevelSelect", 0)]
 	[InlineData ("OpenChapterSelect", "ChapterSelect", 0)]
 	[InlineData ("Garage", "Garage", 0)]
 	public void TheEndScreenButtonsLeadWhereTheyName (string button, string scene, int level)
