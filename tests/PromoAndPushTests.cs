@@ -99,10 +99,14 @@ public class PromoAndPushTests : GameTest
 	{
 		readonly HttpListener listener = new HttpListener ();
 		public readonly List<string> requests = new List<string> ();
-		public readonly int port = new System.Random ().Next (20000, 60000);
+		public readonly int port;
 
 		public PushServer ()
 		{
+			var probe = new System.Net.Sockets.TcpListener (IPAddress.Loopback, 0);
+			probe.Start ();
+			port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop ();
 			listener.Prefixes.Add ("http://127.0.0.1:" + port + "/");
 			listener.Start ();
 			Task.Run (async () => {
