@@ -33,8 +33,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelfValue; } }
 		public bool activeInHierarchy { get { return activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
-		public SceneManagement.Scene scene { get { return new SceneManagement.Scene (sceneName); } }
 
 		internal void SetActiveSelf (bool value) { activeSelfValue = value; }
 
@@ -151,7 +149,6 @@ namespace UnityEngine
 		public Transform transform { get { return gameObjectValue.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
 
 		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
