@@ -4,30 +4,16 @@ using Xunit;
 
 public class DrivingTests : GameTest
 {
-	static GameManager StartLevel (int level, int spots = 1)
-	{
-		Host.parkingSpots = spots;
-		StartAtChapterSelect ();
-		GameplayConstants.isNotFirstGameplay = true;
-		GameplayConstants.isNotDrivingTutorial = true;
-		RALVENIXGameConstants.gameModePF = GameModePF.CITY_DRIVING;
-		RALVENIXGameConstants.startLevelNo = level;
-		LevelDataManager manager = new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ();
-		manager.RestartLevel (level.ToString ());
-		Engine.RunFrames (3);
-		return GameManager.gameManager;
-	}
-
 	[Fact]
 	public void StartingALevelPlacesTheTruckWithItsHealthAndStartsTheTimer ()
 	{
 		GameplayConstants.HotDogTruckLevel = 2;
-		GameManager game = StartLevel (3);
+		GameManager game = DriveLevel (3);
 		Assert.Equal ("Burger_Truck", game.curCar.carName);
 		Assert.Equal (4, game.maxDamage);
 		Assert.Equal (4, game.currentDamage);
 		Assert.NotNull (game.myCar);
-		Assert.True (AudioManager.aud.musicSource.isPlaying || AudioManager.aud.musicSource.clip != null);
+		Assert.True (AudioManager.aud.musicSource.isPlaying);
 		Assert.Equal (GameManager.AllGameStates.WAITING, game.currentGameState);
 		Tap ();
 		Assert.Equal (GameManager.AllGameStates.INGAME, game.currentGameState);
@@ -44,16 +30,10 @@ public class DrivingTests : GameTest
 		Assert.Null (Find<Key> ());
 	}
 
-	static void Tap ()
-	{
-		Input.mouseDown.Add (0);
-		Engine.RunFrames (1);
-	}
-
 	[Fact]
 	public void TheStartDialogueAndControlsChoiceTakeEffect ()
 	{
-		GameManager game = StartLevel (3);
+		GameManager game = DriveLevel (3);
 		InGameHUD hud = game.gameHUD;
 		hud.SelectRHC ();
 		Assert.Equal (GameManager.allDrives.RIGHT_HAND, game.currentDrive);
@@ -77,17 +57,9 @@ public class DrivingWinAndLossTests : GameTest
 {
 	static GameManager Play (int level, int spots = 1)
 	{
-		Host.parkingSpots = spots;
-		StartAtChapterSelect ();
-		GameplayConstants.isNotFirstGameplay = true;
-		GameplayConstants.isNotDrivingTutorial = true;
-		RALVENIXGameConstants.gameModePF = GameModePF.CITY_DRIVING;
-		RALVENIXGameConstants.startLevelNo = level;
-		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel (level.ToString ());
-		Engine.RunFrames (3);
-		Input.mouseDown.Add (0);
-		Engine.RunFrames (1);
-		return GameManager.gameManager;
+		GameManager game = DriveLevel (level, spots);
+		Tap ();
+		return game;
 	}
 
 	// The truck stops in the spot and its wheel sensors all report it inside.
@@ -190,16 +162,9 @@ public class DrivingCameraAndPauseTests : GameTest
 {
 	static GameManager Play ()
 	{
-		Host.parkingSpots = 1;
-		StartAtChapterSelect ();
-		GameplayConstants.isNotFirstGameplay = true;
-		GameplayConstants.isNotDrivingTutorial = true;
-		RALVENIXGameConstants.startLevelNo = 3;
-		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel ("3");
-		Engine.RunFrames (3);
-		Input.mouseDown.Add (0);
-		Engine.RunFrames (1);
-		return GameManager.gameManager;
+		GameManager game = DriveLevel (3);
+		Tap ();
+		return game;
 	}
 
 	[Fact]

@@ -7,14 +7,8 @@ public class FoodLevelTests : GameTest
 	// The player leaves the driving level of level 3 for its food level, as a retry of it would.
 	static GameplayUI OpenFoodLevel (bool marketing = false)
 	{
-		Host.parkingSpots = 1;
-		StartAtChapterSelect ();
-		GameplayConstants.isNotFirstGameplay = true;
-		GameplayConstants.isNotDrivingTutorial = true;
 		GameplayConstants.isMarketingDone = marketing;
-		RALVENIXGameConstants.startLevelNo = 3;
-		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel ("3");
-		Engine.RunFrames (3);
+		DriveLevel (3);
 		SceneManager.LoadScene ("AnimatedLoading");
 		Engine.RunSeconds (3.7f);
 		Assert.Equal ("FoodGameplay", SceneManager.GetActiveScene ().name);

@@ -7,13 +7,7 @@ public class FoodPauseTests : GameTest
 {
 	static FoodGamePause OpenFoodLevel ()
 	{
-		Host.parkingSpots = 1;
-		StartAtChapterSelect ();
-		GameplayConstants.isNotFirstGameplay = true;
-		GameplayConstants.isNotDrivingTutorial = true;
-		RALVENIXGameConstants.startLevelNo = 3;
-		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel ("3");
-		Engine.RunFrames (3);
+		DriveLevel (3);
 		SceneManager.LoadScene ("AnimatedLoading");
 		Engine.RunSeconds (3.7f);
 		return Find<FoodGamePause> ();
@@ -97,17 +91,10 @@ public class EndScreenTests : GameTest
 	// The driving level of level 3 ends with the given stars, and the end screen opens over it.
 	static GameOverTotalEarningsCalculator End (int stars, bool marketing, int earlierPlays = 0)
 	{
-		Host.parkingSpots = 1;
-		StartAtChapterSelect ();
-		GameplayConstants.isNotFirstGameplay = true;
-		GameplayConstants.isNotDrivingTutorial = true;
 		GameplayConstants.isMarketingDone = marketing;
-		RALVENIXGameConstants.gameModePF = GameModePF.CITY_DRIVING;
-		RALVENIXGameConstants.startLevelNo = 3;
 		for (int i = 0; i < earlierPlays; i++)
 			GameplayConstants.IncrementPlayCount (3);
-		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel ("3");
-		Engine.RunFrames (3);
+		DriveLevel (3);
 		RALVENIXGameConstants.currentStarCount = stars;
 		SceneManager.LoadScene ("GameOver", LoadSceneMode.Additive);
 		Engine.RunFrames (2);
@@ -189,15 +176,8 @@ public class EndScreenTests : GameTest
 	public void TheRateUsPopupShowsOnTheThirdThreeStarLevelOfTheFirstDay ()
 	{
 		RALVENIXGameConstants.RateUs_3_StarCountDay_1 = 2;
-		Host.parkingSpots = 1;
-		StartAtChapterSelect ();
-		GameplayConstants.isNotFirstGameplay = true;
-		GameplayConstants.isNotDrivingTutorial = true;
-		RALVENIXGameConstants.startLevelNo = 3;
-		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel ("3");
-		Engine.RunFrames (3);
-		Input.mouseDown.Add (0);
-		Engine.RunFrames (1);
+		DriveLevel (3);
+		Tap ();
 		GameManager.gameManager.allParkings [0].SingleColliderPark ();
 		Engine.RunFrames (3);
 		Assert.Equal (3, RALVENIXGameConstants.RateUs_3_StarCountDay_1);

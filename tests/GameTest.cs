@@ -56,6 +56,27 @@ public abstract class GameTest : IDisposable
 		Assert.Equal ("ChapterSelect", SceneManager.GetActiveScene ().name);
 	}
 
+	/// <summary>A returning player, past the tutorials, starts driving level N with the given spots, as a restart of it loads it.</summary>
+	protected static GameManager DriveLevel (int level, int spots = 1)
+	{
+		Host.parkingSpots = spots;
+		StartAtChapterSelect ();
+		GameplayConstants.isNotFirstGameplay = true;
+		GameplayConstants.isNotDrivingTutorial = true;
+		RALVENIXGameConstants.gameModePF = GameModePF.CITY_DRIVING;
+		RALVENIXGameConstants.startLevelNo = level;
+		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel (level.ToString ());
+		Engine.RunFrames (3);
+		return GameManager.gameManager;
+	}
+
+	/// <summary>The player taps the screen.</summary>
+	protected static void Tap ()
+	{
+		Input.mouseDown.Add (0);
+		Engine.RunFrames (1);
+	}
+
 	/// <summary>Loads a scene as the game would and plays the frame that builds it and the one that starts it.</summary>
 	protected static void Open (string scene)
 	{

@@ -34,13 +34,7 @@ public class ProfileTests : GameTest
 	[Fact]
 	public void ADrivenLevelReportsItsDistance ()
 	{
-		Host.parkingSpots = 1;
-		StartAtChapterSelect ();
-		GameplayConstants.isNotFirstGameplay = true;
-		GameplayConstants.isNotDrivingTutorial = true;
-		RALVENIXGameConstants.startLevelNo = 3;
-		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel ("3");
-		Engine.RunFrames (3);
+		DriveLevel (3);
 		GameManager.gameManager.myCar.transform.position += new Vector3 (0, 0, 75);
 		Engine.RunFrames (1);
 		GameManager.gameManager.myCar.UpdateDistance ();
