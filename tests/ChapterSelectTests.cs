@@ -81,7 +81,7 @@ public class ChapterSelectTests : GameTest
 
 		screen.OpenAchievement ();
 		Assert.Contains ("NO INTERNET CONNECTION.: YOU ARE NOT CONNECTED TO INTERNET. TRY AGAIN LATER.", EtceteraAndroid.shownAlerts);
-		System.Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork");
+		Online ();
 		GameServicesHelper.AnswerSignIn ();
 		screen.OpenAchievement ();
 		screen.OpenAchievement ();

@@ -141,7 +141,7 @@ public class EndScreenTests : GameTest
 	{
 		GameOverTotalEarningsCalculator earnings = End (3, false);
 		int afterLevel = RALVENIXGameConstants.TotalCoins;
-		Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork");
+		Online ();
 		earnings.DoubleCoins ();
 		Assert.Equal (afterLevel, RALVENIXGameConstants.TotalCoins);
 		Assert.Contains ("No Video Available.: Please Try Again Later.", Prime31.EtceteraAndroid.shownAlerts);

@@ -70,6 +70,12 @@ public abstract class GameTest : IDisposable
 		return GameManager.gameManager;
 	}
 
+	/// <summary>The device reports a network.</summary>
+	protected static void Online ()
+	{
+		Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork");
+	}
+
 	/// <summary>The player taps the screen.</summary>
 	protected static void Tap ()
 	{

@@ -17,8 +17,6 @@ public class GarageTests : GameTest
 		return Find<BaseGarage> ();
 	}
 
-	static void Online () { Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork"); }
-
 	[Fact]
 	public void BrowsingShowsEachTrucksPriceLockAndRanges ()
 	{

@@ -81,7 +81,7 @@ public class ProfileTests : GameTest
 		ProfileUIManager screen = OpenProfile ();
 		screen.GPG ();
 		Assert.Contains ("NO INTERNET CONNECTION.: YOU ARE NOT CONNECTED TO INTERNET. TRY AGAIN LATER.", Prime31.EtceteraAndroid.shownAlerts);
-		Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork");
+		Online ();
 		screen.GPG ();
 		Assert.False (GameServicesHelper.isAuthenticated ());
 		GameServicesHelper.AnswerSignIn ();

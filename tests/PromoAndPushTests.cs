@@ -10,8 +10,6 @@ using Xunit;
 
 public class PromoAndPushTests : GameTest
 {
-	static void Online () { Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork"); }
-
 	// A PNG image's signature and header, as much as a texture reads its size from.
 	static string WriteImage (string name, int width, int height)
 	{

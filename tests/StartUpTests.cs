@@ -38,7 +38,7 @@ public class StartUpTests : GameTest
 
 	void StartOnline (string levelDataAddress)
 	{
-		Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork");
+		Online ();
 		RALVENIXGameConstants.dynamicDataLink = WriteRoot (Application.persistentDataPath, levelDataAddress);
 		StartGame ();
 		RunUntil (() => RALVENIXGameConstants.isLevelDynamicDataLoaded);

@@ -6,8 +6,6 @@ using Xunit;
 
 public class StoreTests : GameTest
 {
-	static void Online () { Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "ReachableViaLocalAreaNetwork"); }
-
 	static Store OpenStore ()
 	{
 		StartAtChapterSelect ();
