@@ -173,6 +173,7 @@ public class GameOver : MonoBehaviour {
 			star [1].GetComponent<Image> ().sprite = StarON;
 			star [2].GetComponent<Image> ().sprite = StarON;
 		}
+		FindObjectOfType<LevelClearedTextOptions> ().GameEnd (RALVENIXGameConstants.currentStarCount);
 
 		if (RALVENIXGameConstants.ComboPurchased) {
 			ComboButton.SetActive (false);

@@ -2,30 +2,31 @@ using UnityEngine;
 
 public class GameplayConstants
 {
-	// Per-level tables of the food levels (index 0 is level 1), filled by LoadDynamicData. They stay
-	// empty until loaded, which is why callers test Length before they index.
-	public static string[] InvestmentTypes = new string[0];
-	public static string[] InvestmentDescriptions = new string[0];
-	public static string[] TruckTypes = new string[0];
-	public static int[] InvestmentAmounts = new int[0];
-	public static int[] FoodInvestmentAmounts = new int[0];
-	public static int[] MarketingAmounts = new int[0];
-	public static int[] CustomerCount = new int[0];
-	public static int[] CustomerCountMarketing = new int[0];
-	public static int[] CoinStar1 = new int[0];
-	public static int[] CoinStar2 = new int[0];
-	public static int[] CoinStar3 = new int[0];
-	public static int[] MarketingCoinStar1 = new int[0];
-	public static int[] MarketingCoinStar2 = new int[0];
-	public static int[] MarketingCoinStar3 = new int[0];
-	public static int[] LevelEndBonus = new int[0];
-	public static int[] Patience1 = new int[0];
-	public static int[] Patience2 = new int[0];
-	public static int[] Patience3 = new int[0];
-	public static int[] StarPercent1 = new int[0];
-	public static int[] StarPercent2 = new int[0];
-	public static int[] UpgradeLevels = new int[0];
-	public static int[] LeaveCustomerCounts = new int[0];
+	// Per-level tables of the food levels (index 0 is level 1), filled by LoadDynamicData and kept in saved
+	// preferences, so that a later start that skips an older file still has them. They stay empty until loaded,
+	// which is why callers test Length before they index.
+	public static string[] InvestmentTypes { get { return PlayerPrefsX.GetStringArray ("InvestmentTypes"); } set { PlayerPrefsX.SetStringArray ("InvestmentTypes", value); } }
+	public static string[] InvestmentDescriptions { get { return PlayerPrefsX.GetStringArray ("InvestmentDescriptions"); } set { PlayerPrefsX.SetStringArray ("InvestmentDescriptions", value); } }
+	public static string[] TruckTypes { get { return PlayerPrefsX.GetStringArray ("TruckTypes"); } set { PlayerPrefsX.SetStringArray ("TruckTypes", value); } }
+	public static int[] InvestmentAmounts { get { return PlayerPrefsX.GetIntArray ("InvestmentAmounts"); } set { PlayerPrefsX.SetIntArray ("InvestmentAmounts", value); } }
+	public static int[] FoodInvestmentAmounts { get { return PlayerPrefsX.GetIntArray ("FoodInvestmentAmounts"); } set { PlayerPrefsX.SetIntArray ("FoodInvestmentAmounts", value); } }
+	public static int[] MarketingAmounts { get { return PlayerPrefsX.GetIntArray ("MarketingAmounts"); } set { PlayerPrefsX.SetIntArray ("MarketingAmounts", value); } }
+	public static int[] CustomerCount { get { return PlayerPrefsX.GetIntArray ("CustomerCount"); } set { PlayerPrefsX.SetIntArray ("CustomerCount", value); } }
+	public static int[] CustomerCountMarketing { get { return PlayerPrefsX.GetIntArray ("CustomerCountMarketing"); } set { PlayerPrefsX.SetIntArray ("CustomerCountMarketing", value); } }
+	public static int[] CoinStar1 { get { return PlayerPrefsX.GetIntArray ("CoinStar1"); } set { PlayerPrefsX.SetIntArray ("CoinStar1", value); } }
+	public static int[] CoinStar2 { get { return PlayerPrefsX.GetIntArray ("CoinStar2"); } set { PlayerPrefsX.SetIntArray ("CoinStar2", value); } }
+	public static int[] CoinStar3 { get { return PlayerPrefsX.GetIntArray ("CoinStar3"); } set { PlayerPrefsX.SetIntArray ("CoinStar3", value); } }
+	public static int[] MarketingCoinStar1 { get { return PlayerPrefsX.GetIntArray ("MarketingCoinStar1"); } set { PlayerPrefsX.SetIntArray ("MarketingCoinStar1", value); } }
+	public static int[] MarketingCoinStar2 { get { return PlayerPrefsX.GetIntArray ("MarketingCoinStar2"); } set { PlayerPrefsX.SetIntArray ("MarketingCoinStar2", value); } }
+	public static int[] MarketingCoinStar3 { get { return PlayerPrefsX.GetIntArray ("MarketingCoinStar3"); } set { PlayerPrefsX.SetIntArray ("MarketingCoinStar3", value); } }
+	public static int[] LevelEndBonus { get { return PlayerPrefsX.GetIntArray ("LevelEndBonus"); } set { PlayerPrefsX.SetIntArray ("LevelEndBonus", value); } }
+	public static int[] Patience1 { get { return PlayerPrefsX.GetIntArray ("Patience1"); } set { PlayerPrefsX.SetIntArray ("Patience1", value); } }
+	public static int[] Patience2 { get { return PlayerPrefsX.GetIntArray ("Patience2"); } set { PlayerPrefsX.SetIntArray ("Patience2", value); } }
+	public static int[] Patience3 { get { return PlayerPrefsX.GetIntArray ("Patience3"); } set { PlayerPrefsX.SetIntArray ("Patience3", value); } }
+	public static int[] StarPercent1 { get { return PlayerPrefsX.GetIntArray ("StarPercent1"); } set { PlayerPrefsX.SetIntArray ("StarPercent1", value); } }
+	public static int[] StarPercent2 { get { return PlayerPrefsX.GetIntArray ("StarPercent2"); } set { PlayerPrefsX.SetIntArray ("StarPercent2", value); } }
+	public static int[] UpgradeLevels { get { return PlayerPrefsX.GetIntArray ("UpgradeLevels"); } set { PlayerPrefsX.SetIntArray ("UpgradeLevels", value); } }
+	public static int[] LeaveCustomerCounts { get { return PlayerPrefsX.GetIntArray ("LeaveCustomerCounts"); } set { PlayerPrefsX.SetIntArray ("LeaveCustomerCounts", value); } }
 
 	// Patience breakdown of each customer set and item, filled by PatienceBreakReader.
 	public static float[] set0Item1 = new float[3], set0Item2 = new float[3], set0Item3 = new float[3];

@@ -24,8 +24,10 @@ public class RALVENIXAdHelper
 			RALVENIXGameConstants.TotalCoins += RALVENIXGameConstants.RewardVideo_Coins;
 		} else if (RALVENIXGameConstants.isRewardFromDoubleCoins) {
 			GameOverTotalEarningsCalculator earnings = Object.FindObjectOfType<GameOverTotalEarningsCalculator> ();
-			if (earnings != null)
+			if (earnings != null) {
 				RALVENIXGameConstants.TotalCoins += earnings.totalCoinEarned;
+				earnings.gameOver.StartCoroutine (earnings.gameOver.CountTo (RALVENIXGameConstants.TotalCoins));
+			}
 		}
 		PlayerPrefs.Save ();
 		RALVENIXGameConstants.isRewardFromStore = false;

@@ -24,6 +24,8 @@ public class ScoreManager
 	static void UnlockLevel (int level)
 	{
 		PlayerPrefs.SetInt (RALVENIXGameConstants.KEY_ISLEVELUNLOCKED + level, 1);
+		if (level > int.Parse (RALVENIXGameConstants.lastUnlockedLevel))
+			RALVENIXGameConstants.lastUnlockedLevel = level.ToString ();
 	}
 
 	public static void UnlockLevels ()

@@ -89,12 +89,12 @@ public class FoodPauseTests : GameTest
 public class EndScreenTests : GameTest
 {
 	// The driving level of level 3 ends with the given stars, and the end screen opens over it.
-	static GameOverTotalEarningsCalculator End (int stars, bool marketing, int earlierPlays = 0)
+	static GameOverTotalEarningsCalculator End (int stars, bool marketing, int earlierPlays = 0, int level = 3)
 	{
 		GameplayConstants.isMarketingDone = marketing;
 		for (int i = 0; i < earlierPlays; i++)
-			GameplayConstants.IncrementPlayCount (3);
-		DriveLevel (3);
+			GameplayConstants.IncrementPlayCount (level);
+		DriveLevel (level);
 		RALVENIXGameConstants.currentStarCount = stars;
 		SceneManager.LoadScene ("GameOver", LoadSceneMode.Additive);
 		Engine.RunFrames (2);
@@ -113,6 +113,9 @@ public class EndScreenTests : GameTest
 		Assert.True (ScoreManager.IsLevelUnlocked (4));
 		Assert.Equal (1, GameplayConstants.GetPlayCount (3));
 		Assert.False (GameplayConstants.currentGameplayActive);
+		LevelClearedTextOptions remark = Find<LevelClearedTextOptions> ();
+		Assert.Equal ("A perfect day!", remark.levelText.text);
+		Assert.Same (remark.assistantOptions [2], remark.assistant.sprite);
 
 		Engine.RunSeconds (8f);
 		Assert.Equal ("3185", earnings.txtTotalEarnings.text);
@@ -141,6 +144,7 @@ public class EndScreenTests : GameTest
 	{
 		GameOverTotalEarningsCalculator earnings = End (3, false);
 		int afterLevel = RALVENIXGameConstants.TotalCoins;
+		Engine.RunSeconds (8f);
 		Online ();
 		earnings.DoubleCoins ();
 		Assert.Equal (afterLevel, RALVENIXGameConstants.TotalCoins);
@@ -150,6 +154,8 @@ public class EndScreenTests : GameTest
 		earnings.DoubleCoins ();
 		Assert.Equal (afterLevel + 1950, RALVENIXGameConstants.TotalCoins);
 		Assert.False (earnings.multiplierBtn.gameObject.activeSelf);
+		Engine.RunSeconds (3.1f);
+		Assert.Equal ((afterLevel + 1950).ToString (), earnings.gameOver.coinBalance.text);
 		ExpectClockGivenUp ();
 	}
 
@@ -170,6 +176,18 @@ public class EndScreenTests : GameTest
 			Assert.Equal (level, RALVENIXGameConstants.startLevelNo);
 			Assert.True (Find<LevelSelect> ().stockPopup.activeSelf || Find<LevelSelect> ().upgradePopup.activeSelf);
 		}
+	}
+
+	[Fact]
+	public void FinishingLevel15MakesArea2TheCurrentArea ()
+	{
+		GameOver screen = End (2, false, 0, 15).gameOver;
+		ExpectClockGivenUp ();
+		screen.OpenChapterSelect ();
+		Engine.RunFrames (2);
+		ChapterSelect chapters = Find<ChapterSelect> ();
+		Assert.Same (chapters.currentAreaBubble, chapters.area2Bubble.sprite);
+		Assert.Equal (16, ActiveLevelThrobing.nextActiveLevel);
 	}
 
 	[Fact]

@@ -48,6 +48,17 @@ public abstract class GameTest : IDisposable
 		SceneManager.LoadScene ("Intro");
 	}
 
+	/// <summary>The game is closed, which saves the preferences as the engine does at quitting, and opened afresh offline.</summary>
+	protected static void Restart ()
+	{
+		PlayerPrefs.Save ();
+		Engine.Reset ();
+		Restore ();
+		PlayerPrefs.Reload ();
+		Environment.SetEnvironmentVariable ("GAME_INTERNET_REACHABILITY", "NotReachable");
+		StartAtChapterSelect ();
+	}
+
 	/// <summary>Starts the game and plays until the intro has handed over to chapter select.</summary>
 	protected static void StartAtChapterSelect ()
 	{

@@ -56,6 +56,8 @@ public class GarageTests : GameTest
 	[Fact]
 	public void BuyingATruckWithCoinsSpendsItsPriceAndOpensItsArea ()
 	{
+		GameServicesHelper.AnswerSignIn ();
+		GameServicesHelper.authenticate ();
 		BaseGarage garage = OpenGarage ();
 		garage._Next ();
 		Engine.RunFrames (1);

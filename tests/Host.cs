@@ -178,7 +178,10 @@ public static class Host
 		earnings.gameOver = screen;
 		earnings.levelBonusPopup.SetActive (false);
 		screen.earningsCalculator = earnings;
-		SceneFiller.Create<LevelClearedTextOptions> ("LevelClearedTextOptions", 3);
+		LevelClearedTextOptions remarks = SceneFiller.Create<LevelClearedTextOptions> ("LevelClearedTextOptions", 3);
+		remarks.options1 = new [] { "Keep going." };
+		remarks.options2 = new [] { "Well served." };
+		remarks.options3 = new [] { "A perfect day!" };
 	}
 
 	static void AnimatedLoading ()

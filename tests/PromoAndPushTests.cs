@@ -128,7 +128,8 @@ public class PromoAndPushTests : GameTest
 			StartGame ();
 			Engine.RunFrames (2);
 			GoogleCloudMessagingManager.RaiseRegistration ("reg 42");
-			RunUntil (() => { lock (server.requests) return server.requests.Count == 1; });
+			// Waits without playing frames, so the intro does not hand over while the answer comes.
+			Assert.True (System.Threading.SpinWait.SpinUntil (() => { lock (server.requests) return server.requests.Count == 1; }, 30000));
 			Assert.Equal ("/android_devices/add?registration_id=reg+42&app_id=" + WWW.EscapeURL (RALVENIXGameConstants.PNSID) + "&app_version=1.3&apns_env=production", server.requests [0]);
 
 			var notification = new Dictionary<string, object> { ["badge"] = 1, ["message"] = "New trucks!", ["open_url"] = "https://games.example/news" };

@@ -44,22 +44,41 @@ public class StartUpTests : GameTest
 		RunUntil (() => RALVENIXGameConstants.isLevelDynamicDataLoaded);
 	}
 
-	[Fact]
-	public void OnlineStartLoadsTheLevelFileTheRootSettingsName ()
+	// A level file newer than the bundled one, with other costs for level 1.
+	static string NewerLevelFile ()
 	{
 		var levels = JsonNode.Parse (File.ReadAllText (Path.Combine (AppContext.BaseDirectory, "Resources", "LevelData.json")));
 		levels ["version"] = 2;
 		levels ["1"] ["InvestmentAmount"] = 12345;
+		levels ["1"] ["FoodInvestment"] = 1234;
 		string levelFile = Path.Combine (Application.persistentDataPath, "levels.json");
 		File.WriteAllText (levelFile, levels.ToJsonString ());
+		return new Uri (levelFile).AbsoluteUri;
+	}
 
-		StartOnline (new Uri (levelFile).AbsoluteUri);
+	[Fact]
+	public void OnlineStartLoadsTheLevelFileTheRootSettingsName ()
+	{
+		string levelFile = NewerLevelFile ();
+		StartOnline (levelFile);
 
 		Assert.Equal (12345, GameplayConstants.InvestmentAmounts [0]);
 		Assert.Equal (2f, RALVENIXGameConstants.dynamicVersionFoodGameplay);
-		Assert.Equal (new Uri (levelFile).AbsoluteUri, RALVENIXGameConstants.FT_LevelData);
+		Assert.Equal (levelFile, RALVENIXGameConstants.FT_LevelData);
 		RunUntil (() => RALVENIXGameConstants.CoinPack_1 == 4321);
 		Assert.Equal (45, RALVENIXGameConstants.InterstitialTimer);
+	}
+
+	[Fact]
+	public void AnOfflineStartAfterANewerOnlineFileStillPlaysWithItsValues ()
+	{
+		StartOnline (NewerLevelFile ());
+		Restart ();
+		Find<ChapterSelect> ().OpenCityDrive (1);
+		Engine.RunFrames (2);
+		LevelSelect screen = Find<LevelSelect> ();
+		screen.StartLevel ("Level_1_1");
+		Assert.Equal ("1234", screen.textStockUpCost.text);
 	}
 
 	[Fact]

@@ -1,5 +1,5 @@
 // Stands in for the sign-in and achievements service: calls are logged; nobody is signed in unless authenticate is
-// answered by a test's call (AnswerSignIn); achievements are kept in unlockedAchievements.
+// answered by a test's call (AnswerSignIn); achievements of a signed-in player are kept in unlockedAchievements.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -32,7 +32,7 @@ public static class GameServicesHelper
 
 	public static void UnlockAchievements (string achievementId)
 	{
-		if (!unlockedAchievements.Contains (achievementId))
+		if (signedIn && !unlockedAchievements.Contains (achievementId))
 			unlockedAchievements.Add (achievementId);
 		Debug.Log ("Achievement unlocked: " + achievementId);
 	}
