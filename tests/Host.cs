@@ -36,6 +36,9 @@ public static class Host
 		case "Loading":
 			SceneFiller.Create<LoadingScene> ();
 			break;
+		case "DailyReward":
+			SceneFiller.Create<DailyRewardsInterface> ();
+			break;
 		case "FoodTutorial":
 			SceneFiller.Create<TutCustomer> ();
 			break;

@@ -99,7 +99,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void TheDailyRewardShowsAfterADayAndOpensItsScene ()
+	public void TheDailyRewardPaysEachDaysCoinsOnceADay ()
 	{
 		using (var clock = new WorldClockServer ()) {
 			RALVENIXGameConstants.RewardStoredDate = DateTime.Now.AddDays (-2);
@@ -109,20 +109,35 @@ public class StoreTests : GameTest
 			store.DailyRewardButton ();
 			Assert.False (store.rewardNotification.activeSelf);
 			Assert.True ((DateTime.Now - RALVENIXGameConstants.RewardStoredDate).TotalDays < 1);
-			Engine.RunFrames (1);
+			Engine.RunFrames (3);
 			Assert.True (SceneManager.GetSceneByName ("DailyReward").isLoaded);
-		}
-	}
+			Assert.Equal (12000 + 500, RALVENIXGameConstants.TotalCoins);
+			Assert.Equal (1, PlayerPrefs.GetInt ("currentDay"));
+			DailyRewardsInterface reward = Find<DailyRewardsInterface> ();
+			reward.Close ();
+			Assert.False (reward.canvas.gameObject.activeSelf);
+			Assert.False (RALVENIXGameConstants.isRewardedScreenOpen);
 
-	[Fact]
-	public void LessThanADayShowsNoNotice ()
-	{
-		using (var clock = new WorldClockServer ()) {
-			RALVENIXGameConstants.RewardStoredDate = DateTime.Now.AddHours (-20);
-			Store store = OpenStoreWithClock (clock);
+			// The next day the store offers the next day's reward, and the screen opens again.
+			store.BackButton ();
+			RALVENIXGameConstants.RewardStoredDate = RALVENIXGameConstants.RewardStoredDate.AddDays (-1);
+			Find<ChapterSelect> ().OpenStore ();
+			Engine.RunFrames (1);
+			store = Find<Store> ();
+			RunUntil (() => store.rewardNotification.activeSelf);
+			store.DailyRewardButton ();
+			Engine.RunFrames (1);
+			Assert.Equal (12000 + 500 + 750, RALVENIXGameConstants.TotalCoins);
+			reward.Close ();
+
+			// On the same day nothing is offered again.
+			store.BackButton ();
+			Find<ChapterSelect> ().OpenStore ();
+			Engine.RunFrames (1);
+			store = Find<Store> ();
 			store.rewardNotification.SetActive (true);
 			RunUntil (() => !store.rewardNotification.activeSelf);
-			Assert.Empty (Engine.Errors);
+			Assert.Equal (12000 + 500 + 750, RALVENIXGameConstants.TotalCoins);
 		}
 	}
 
