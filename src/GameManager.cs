@@ -517,6 +517,10 @@ public class GameManager : MonoBehaviour
 					{
 						UIManager.ui.watchVideoPopup02.SetActive(false);
 					}
+					else if(UIManager.IsEscapePause)
+					{
+						UIManager.ui.Resume();
+					}
 				}
 
 				if (currentDriveLocal == allDrivesLocal.ACCELEROMETER)

@@ -289,4 +289,36 @@ public class MainParker : MonoBehaviour
 
 	}
 
+	// The spot's sensor colliders count the player's truck's wheels on it. Once all four are on and the truck
+	// stands still, fullParked checks the park and polls while they stay.
+	bool onSpot;
+
+	bool IsTrucksWheel (Collider col)
+	{
+		return col.name.Contains ("Wheel") && col.GetComponentInParent<VehicleControl> () == gm.myCar;
+	}
+
+	void OnTriggerEnter (Collider col)
+	{
+		if (IsTrucksWheel (col))
+			checks++;
+	}
+
+	void OnTriggerExit (Collider col)
+	{
+		if (IsTrucksWheel (col)) {
+			checks--;
+			onSpot = false;
+		}
+	}
+
+	void FixedUpdate ()
+	{
+		if (checks == 4 && !onSpot && gm.myCarRigidbody.velocity.magnitude < 0.2f) {
+			onSpot = true;
+			noVelo = true;
+			StartCoroutine (fullParked ());
+		}
+	}
+
 }

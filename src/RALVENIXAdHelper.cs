@@ -28,6 +28,8 @@ public class RALVENIXAdHelper
 				RALVENIXGameConstants.TotalCoins += earnings.totalCoinEarned;
 				earnings.gameOver.StartCoroutine (earnings.gameOver.CountTo (RALVENIXGameConstants.TotalCoins));
 			}
+		} else if (RALVENIXGameConstants.isRewardFromRevive && UIManager.ui != null) {
+			UIManager.ui.Revive ();
 		}
 		PlayerPrefs.Save ();
 		RALVENIXGameConstants.isRewardFromStore = false;

@@ -106,9 +106,35 @@ public class UIManager : MonoBehaviour
 		SceneManager.LoadScene ("GameOver", LoadSceneMode.Additive);
 	}
 
+	// While the revive offer shows, a further hit does not lose the level again.
 	public void ShowRevivePanel (bool show)
 	{
 		revivePanel.SetActive (show);
+		GameConstants.isReviveOn = show;
+	}
+
+	// The revive panel's button: a rewarded video that, played to its end, revives the truck (Revive).
+	public void ReviveWithVideo ()
+	{
+		if (Application.internetReachability == NetworkReachability.NotReachable) {
+			Prime31.EtceteraAndroid.showAlert ("NO INTERNET CONNECTION.", "YOU ARE NOT CONNECTED TO INTERNET. TRY AGAIN LATER.", "OK");
+		} else if (!IronSource.Agent.isRewardedVideoAvailable ()) {
+			Prime31.EtceteraAndroid.showAlert ("No Video Available.", "Please Try Again Later.", "OK");
+		} else {
+			RALVENIXGameConstants.isRewardFromRevive = true;
+			RALVENIXAdHelper.ShowRewardedVideo ();
+		}
+	}
+
+	// The revive video's reward: the truck's health comes back and the level goes on.
+	public void Revive ()
+	{
+		GameManager game = GameManager.gameManager;
+		game.currentDamage = game.maxDamage;
+		UpdateDamage ();
+		ShowRevivePanel (false);
+		game.currentGameState = GameManager.AllGameStates.INGAME;
+		RALVENIXGameConstants.reviveCounter++;
 	}
 
 	public void HideAutoDrivePopup ()
@@ -156,5 +182,13 @@ public class UIManager : MonoBehaviour
 	{
 		Time.timeScale = 0;
 		SceneManager.LoadScene ("Pause", LoadSceneMode.Additive);
+	}
+
+	// The pause screen's resume, from its button or a second back press.
+	public void Resume ()
+	{
+		Time.timeScale = 1;
+		SceneManager.UnloadScene ("Pause");
+		IsEscapePause = false;
 	}
 }

@@ -62,12 +62,19 @@ public class DrivingWinAndLossTests : GameTest
 		return game;
 	}
 
-	// The truck stops in the spot and its wheel sensors all report it inside.
-	static void ParkIn (MainParker spot)
+	// The truck rolls onto the spot, each of its wheels entering the spot's sensors, and stops there unless one
+	// leaves first.
+	static void ParkIn (MainParker spot, bool leaving = false)
 	{
-		spot.checks = 4;
-		spot.noVelo = true;
-		spot.StartCoroutine (spot.fullParked ());
+		Rigidbody truck = GameManager.gameManager.myCarRigidbody;
+		SphereCollider[] wheels = truck.GetComponentsInChildren<SphereCollider> ();
+		truck.velocity = new Vector3 (0, 0, 3);
+		foreach (SphereCollider wheel in wheels)
+			spot.gameObject.SendMessage ("OnTriggerEnter", wheel);
+		Engine.RunFrames (1);
+		if (leaving)
+			spot.gameObject.SendMessage ("OnTriggerExit", wheels [0]);
+		truck.velocity = Vector3.zero;
 		Engine.RunFrames (2);
 	}
 
@@ -94,6 +101,16 @@ public class DrivingWinAndLossTests : GameTest
 	}
 
 	[Fact]
+	public void ATruckThatLeavesTheSpotBeforeStoppingDoesNotPark ()
+	{
+		GameManager game = Play (3);
+		ParkIn (game.allParkings [0], true);
+		Engine.RunSeconds (1f);
+		Assert.True (game.allParkings [0].enabled);
+		Assert.Equal (GameManager.AllGameStates.INGAME, game.currentGameState);
+	}
+
+	[Fact]
 	public void ASpotTakenOutOfOrderDoesNotCount ()
 	{
 		GameManager game = Play (3, 2);
@@ -116,10 +133,9 @@ public class DrivingWinAndLossTests : GameTest
 		ExpectClockGivenUp ();
 	}
 
-	[Fact]
-	public void DamageUpToTheTrucksHealthLosesAfterTheReviveOffer ()
+	// The truck hits a pedestrian the given number of times.
+	static void HitPedestrian (GameManager game, int hits)
 	{
-		GameManager game = Play (3);
 		GameObject pedestrian = new GameObject ("Pedestrian");
 		pedestrian.AddComponent<Rigidbody> ();
 		pedestrian.AddComponent<Animator> ();
@@ -129,14 +145,20 @@ public class DrivingWinAndLossTests : GameTest
 		Engine.RunFrames (1);
 		GameObject truck = game.myCar.gameObject;
 		truck.tag = "Car";
-		for (int hit = 0; hit < 2; hit++)
+		for (int hit = 0; hit < hits; hit++)
 			pedestrian.SendMessage ("OnCollisionEnter", new Collision (truck));
-		Engine.RunFrames (1);
+		Engine.RunFrames (2);
+	}
+
+	[Fact]
+	public void DamageUpToTheTrucksHealthLosesAfterTheReviveOffer ()
+	{
+		GameManager game = Play (3);
+		HitPedestrian (game, 2);
 		Assert.Equal (1, game.currentDamage);
 		Assert.Equal (GameManager.AllGameStates.INGAME, game.currentGameState);
 
-		pedestrian.SendMessage ("OnCollisionEnter", new Collision (truck));
-		Engine.RunFrames (2);
+		HitPedestrian (game, 1);
 		Assert.Equal (GameManager.AllGameStates.REVIVE, game.currentGameState);
 		Assert.True (UIManager.ui.revivePanel.activeSelf);
 
@@ -145,6 +167,27 @@ public class DrivingWinAndLossTests : GameTest
 		Assert.True (UIManager.ui.levelLostPopup.activeSelf);
 		Assert.Equal (1, Profile.LoseCount);
 		Assert.False (RALVENIXGameConstants.Level_win_lose);
+	}
+
+	[Fact]
+	public void AReviveVideoGivesTheTruckItsHealthBackAndTheLevelGoesOn ()
+	{
+		GameManager game = Play (3);
+		HitPedestrian (game, 3);
+		Online ();
+		UIManager.ui.ReviveWithVideo ();
+		Assert.Contains ("No Video Available.: Please Try Again Later.", Prime31.EtceteraAndroid.shownAlerts);
+		Assert.Equal (GameManager.AllGameStates.REVIVE, game.currentGameState);
+
+		IronSource.Agent.MakeRewardedVideoAvailable ();
+		UIManager.ui.ReviveWithVideo ();
+		Assert.Equal (GameManager.AllGameStates.INGAME, game.currentGameState);
+		Assert.Equal (game.maxDamage, game.currentDamage);
+		Assert.False (UIManager.ui.revivePanel.activeSelf);
+		Assert.Equal (1, RALVENIXGameConstants.reviveCounter);
+		Engine.RunSeconds (3.5f);
+		Assert.Equal (GameManager.AllGameStates.INGAME, game.currentGameState);
+		Assert.Equal (0f, game.myCarRigidbody.drag);
 	}
 
 	[Fact]
@@ -201,6 +244,22 @@ public class DrivingCameraAndPauseTests : GameTest
 		Assert.True (UIManager.IsEscapePause);
 		Engine.RunFrames (1);
 		Assert.True (SceneManager.GetSceneByName ("Pause").isLoaded);
+
+		// A second back press resumes, and so does the pause screen's button.
+		int timeLeft = game.timeRemaining;
+		Input.keysDown.Add (KeyCode.Escape);
+		Engine.RunFrames (2);
+		Assert.Equal (1f, Time.timeScale);
+		Assert.False (UIManager.IsEscapePause);
+		Assert.False (SceneManager.GetSceneByName ("Pause").isLoaded);
+		Input.keysDown.Add (KeyCode.Escape);
+		Engine.RunFrames (1);
+		UIManager.ui.Resume ();
+		Engine.RunSeconds (2f);
+		Assert.False (SceneManager.GetSceneByName ("Pause").isLoaded);
+		Assert.InRange (game.timeRemaining, timeLeft - 3, timeLeft - 1);
+		Input.keysDown.Add (KeyCode.Escape);
+		Engine.RunFrames (1);
 
 		LevelDataManager.instance.RestartLevel ("3");
 		Engine.RunFrames (3);

@@ -67,6 +67,8 @@ public static class Host
 			SceneFiller.Add<VehicleControl> (truck.gameObject);
 			truck.gameObject.AddComponent<Rigidbody> ();
 			truck.gameObject.AddComponent<AudioSource> ();
+			for (int wheel = 0; wheel < 4; wheel++)
+				SceneFiller.Child<SphereCollider> (truck, "Wheel " + wheel);
 		}
 	}
 

@@ -25,6 +25,14 @@ namespace UnityEngine
 			return c;
 		}
 
+		/// <summary>Adds a child object with a component under an object of a scene or a prefab.</summary>
+		public static T Child<T> (Component parent, string name) where T : Component
+		{
+			var go = new GameObject (name) { isPrefab = parent.gameObject.isPrefab };
+			go.transform.SetParent (parent.transform, false);
+			return (T)go.AddComponent (typeof (T));
+		}
+
 		public static T Prefab<T> (string path, int arrayLength = 0) where T : Component
 		{
 			var go = new GameObject (System.IO.Path.GetFileName (path)) { isPrefab = true };
