@@ -119,9 +119,10 @@ public class GameplayConstants
 		set { PlayerPrefs.SetInt ("isTutorialComplete", value ? 1 : 0); }
 	}
 
+	// Due for a new player until the food level is reached once.
 	public static bool isFoodTutorial
 	{
-		get { return PlayerPrefs.GetInt ("isFoodTutorial", 0) == 1; }
+		get { return PlayerPrefs.GetInt ("isFoodTutorial", 1) == 1; }
 		set { PlayerPrefs.SetInt ("isFoodTutorial", value ? 1 : 0); }
 	}
 

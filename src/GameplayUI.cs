@@ -153,15 +153,19 @@ public class GameplayUI: MonoBehaviour {
 	}
 
 
+	// What the bar is counting to, so that counts that overlap add up.
+	float earningGoal;
+
 	public IEnumerator CountTo (float target) 
 	{
-		// The bar animates from its current value to current plus target. Lerp clamps t to 1, so
-		// it arrives after 1 s and holds there for the rest of the 2 s loop. For example, value 10
-		// with target 5 shows 12.5 at 0.5 s and 15 from 1 s on.
+		// The bar animates from its current value to the earnings so far plus target. Lerp clamps t
+		// to 1, so it arrives after 1 s and holds there for the rest of the 2 s loop. For example,
+		// value 10 with target 5 shows 12.5 at 0.5 s and 15 from 1 s on.
 		yield return new WaitForSeconds (1f);
 		
 		float start = earningGoalProgress.value;
-		float tar = target + earningGoalProgress.value;
+		earningGoal += target;
+		float tar = earningGoal;
 		
 		float timer = 0f;
 		while (timer < 2f) 

@@ -30,6 +30,10 @@ public class RALVENIXAdHelper
 			}
 		} else if (RALVENIXGameConstants.isRewardFromRevive && UIManager.ui != null) {
 			UIManager.ui.Revive ();
+		} else if (RALVENIXGameConstants.isRewardFromAutoServe) {
+			MainGameController controller = Object.FindObjectOfType<MainGameController> ();
+			if (controller != null)
+				controller.isAutoServing = true;
 		}
 		PlayerPrefs.Save ();
 		RALVENIXGameConstants.isRewardFromStore = false;

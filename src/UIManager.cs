@@ -73,37 +73,20 @@ public class UIManager : MonoBehaviour
 		goodText.SetActive (false);
 	}
 
-	// Shown once when the level is won: keeps the time the level took, as minutes and seconds, records
-	// the stars that time earns against the level's targets, and opens the end screen over the level.
+	// Shown once when the level is won: keeps the time the level took, as minutes and seconds, for the end screen.
 	public void ShowParkedPopup ()
 	{
 		if (parkedPopup.activeSelf)
 			return;
 		int seconds = (int)Time.timeSinceLevelLoad;
 		GameManager.timeString = (seconds / 60).ToString ("00") + ":" + (seconds % 60).ToString ("00");
-		int level = GameManager.gameManager.thisLevelNumber;
-		int stars = 0;
-		foreach (string target in new [] { "city_driving_star_1", "city_driving_star_2", "city_driving_star_3" }) {
-			int[] targets = PlayerPrefsX.GetIntArray (target);
-			if (level - 1 < targets.Length && seconds <= targets [level - 1])
-				stars++;
-		}
-		RALVENIXGameConstants.currentStarCount = stars;
-		// Three-star levels of each day, which the end screen's rate-us popup counts.
-		if (stars == 3) {
-			TodayType day = DateMaster.instance.returnDays ();
-			if (day == TodayType.DAY1)
-				RALVENIXGameConstants.RateUs_3_StarCountDay_1++;
-			else if (day == TodayType.DAY2)
-				RALVENIXGameConstants.RateUs_3_StarCountDay_2++;
-			else
-				RALVENIXGameConstants.RateUs_3_StarCountDay_3++;
-		}
-		if (stars > ScoreManager.GetStarsFor (level))
-			PlayerPrefs.SetInt (RALVENIXGameConstants.KEY_LEVELSTARS + level, stars);
-		UpdateStars (stars);
 		parkedPopup.SetActive (true);
-		SceneManager.LoadScene ("GameOver", LoadSceneMode.Additive);
+	}
+
+	// The parked popup's continue button: on to the food level.
+	public void ContinueToFood ()
+	{
+		SceneManager.LoadScene ("AnimatedLoading");
 	}
 
 	// While the revive offer shows, a further hit does not lose the level again.

@@ -193,13 +193,8 @@ public class EndScreenTests : GameTest
 	[Fact]
 	public void TheRateUsPopupShowsOnTheThirdThreeStarLevelOfTheFirstDay ()
 	{
-		RALVENIXGameConstants.RateUs_3_StarCountDay_1 = 2;
-		DriveLevel (3);
-		Tap ();
-		GameManager.gameManager.allParkings [0].SingleColliderPark ();
-		Engine.RunFrames (3);
-		Assert.Equal (3, RALVENIXGameConstants.RateUs_3_StarCountDay_1);
-		GameOver screen = Find<GameOver> ();
+		RALVENIXGameConstants.RateUs_3_StarCountDay_1 = 3;
+		GameOver screen = End (3, false).gameOver;
 		Assert.True (screen.RateUsPanel.activeSelf);
 		Assert.True (RALVENIXGameConstants.RateUs_3_StarPopupShownDay_1);
 		screen.RateUsLater ();

@@ -67,18 +67,36 @@ public abstract class GameTest : IDisposable
 		Assert.Equal ("ChapterSelect", SceneManager.GetActiveScene ().name);
 	}
 
-	/// <summary>A returning player, past the tutorials, starts driving level N with the given spots, as a restart of it loads it.</summary>
-	protected static GameManager DriveLevel (int level, int spots = 1)
+	/// <summary>A returning player, past the tutorials (the food tutorial too unless told), starts driving level N with the
+	/// given spots, as a restart of it loads it.</summary>
+	protected static GameManager DriveLevel (int level, int spots = 1, bool pastFoodTutorial = true)
 	{
 		Host.parkingSpots = spots;
 		StartAtChapterSelect ();
 		GameplayConstants.isNotFirstGameplay = true;
 		GameplayConstants.isNotDrivingTutorial = true;
+		GameplayConstants.isFoodTutorial = !pastFoodTutorial;
 		RALVENIXGameConstants.gameModePF = GameModePF.CITY_DRIVING;
 		RALVENIXGameConstants.startLevelNo = level;
 		new GameObject ("LevelDataManager").AddComponent<LevelDataManager> ().RestartLevel (level.ToString ());
 		Engine.RunFrames (3);
 		return GameManager.gameManager;
+	}
+
+	// The truck rolls onto the spot, each of its wheels entering the spot's sensors, and stops there unless one
+	// leaves first.
+	protected static void ParkIn (MainParker spot, bool leaving = false)
+	{
+		Rigidbody truck = GameManager.gameManager.myCarRigidbody;
+		SphereCollider[] wheels = truck.GetComponentsInChildren<SphereCollider> ();
+		truck.velocity = new Vector3 (0, 0, 3);
+		foreach (SphereCollider wheel in wheels)
+			spot.gameObject.SendMessage ("OnTriggerEnter", wheel);
+		Engine.RunFrames (1);
+		if (leaving)
+			spot.gameObject.SendMessage ("OnTriggerExit", wheels [0]);
+		truck.velocity = Vector3.zero;
+		Engine.RunFrames (2);
 	}
 
 	/// <summary>The device reports a network.</summary>

@@ -205,8 +205,11 @@ public static class Host
 		camera.orthographic = true;
 		camera.transform.position = new Vector3 (0, 0, -10);
 		GameplayUI ui = SceneFiller.Create<GameplayUI> ("GameplayUI", 3);
-		for (int seat = 0; seat < ui.customerEarnings.Length; seat++)
+		// The four seats, across the top of the screen.
+		for (int seat = 0; seat < ui.customerEarnings.Length; seat++) {
 			ui.customerEarnings [seat] = new GameObject ("Earnings " + seat).AddComponent<ParticleSystem> ();
+			ui.customerEarnings [seat].transform.position = new Vector3 (2 * seat - 3, 3, 0);
+		}
 		ui.LevelStars = SceneFiller.Create<starFxController> ();
 		ui.LevelStars.gameObject.SetActive (false);
 		ui.pauseManager = SceneFiller.Create<FoodGamePause> ();
@@ -218,9 +221,13 @@ public static class Host
 		new GameObject ("coinPack-1", typeof (BoxCollider)).transform.position = new Vector3 (0, 0, 0);
 
 		TruckLevelInventoryManager inventory = SceneFiller.Create<TruckLevelInventoryManager> ();
+		ui.truckInventory = inventory.gameObject;
+		ui.gameController = SceneFiller.Create<MainGameController> ().gameObject;
+		// The food items in a row below the coin.
 		for (int slot = 0; slot < 8; slot++) {
 			GameObject tray = new GameObject ("Tray " + slot, typeof (SpriteRenderer));
-			GameObject food = new GameObject ("Food " + slot, typeof (MeshRenderer), typeof (BoxCollider));
+			GameObject food = new GameObject ("Food " + slot, typeof (MeshRenderer), typeof (BoxCollider), typeof (ProductManager));
+			food.transform.position = new Vector3 (1.2f * slot - 4, -2, 0);
 			for (int part = 0; part < 3; part++)
 				new GameObject ("Part " + part, typeof (MeshRenderer)).transform.SetParent (food.transform);
 			inventory.allTrays.Add (tray);
@@ -238,7 +245,6 @@ public static class Host
 		SceneFiller.Create<BGHandler> ("BGHandler", 3).gameObject.AddComponent<SpriteRenderer> ();
 		SceneFiller.Create<BonusPopupTextUpdater> ("BonusPopupTextUpdater", 2);
 		SceneFiller.Create<InterimScreenSuggestions> ("InterimScreenSuggestions", 2);
-		SceneFiller.Create<ProductManager> ("ProductManager", 3);
 	}
 
 	static void ChapterSelect ()
