@@ -40,6 +40,7 @@ public class UIManager : MonoBehaviour
 	{
 		ui = this;
 		IsEscapePause = false;
+		GameConstants.isReviveOn = false;
 	}
 
 	public void Accelerator (float value)
