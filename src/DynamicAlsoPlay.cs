@@ -145,7 +145,7 @@ public class DynamicAlsoPlay : MonoBehaviour
 			Application.OpenURL(clickURL01);
 			
 			// The event label is the image URL, not the click URL.
-			GAHelper.LogEvent ("Cross promotion - 1", "Image URL", imgLink01.url, 1);
+			GAHelper.LogEvent ("Cross promotion - 1", "Image URL", imgLink01 != null ? imgLink01.url : "", 1);
 		}
 		
 		else
@@ -160,7 +160,7 @@ public class DynamicAlsoPlay : MonoBehaviour
 		{
 			Application.OpenURL(clickURL02);
 			
-			GAHelper.LogEvent ("Cross promotion - 2", "Image URL", imgLink02.url, 1);
+			GAHelper.LogEvent ("Cross promotion - 2", "Image URL", imgLink02 != null ? imgLink02.url : "", 1);
 		}
 		
 		else
@@ -175,7 +175,7 @@ public class DynamicAlsoPlay : MonoBehaviour
 		{
 			Application.OpenURL(clickURL03);
 			
-			GAHelper.LogEvent ("Cross promotion - 3", "Image URL", imgLink03.url, 1);
+			GAHelper.LogEvent ("Cross promotion - 3", "Image URL", imgLink03 != null ? imgLink03.url : "", 1);
 		}
 		
 		else
@@ -190,7 +190,7 @@ public class DynamicAlsoPlay : MonoBehaviour
 		{
 			Application.OpenURL(clickURL04);
 			
-			GAHelper.LogEvent ("Cross promotion - 4", "Image URL", imgLink04.url, 1);
+			GAHelper.LogEvent ("Cross promotion - 4", "Image URL", imgLink04 != null ? imgLink04.url : "", 1);
 		}
 		
 		else

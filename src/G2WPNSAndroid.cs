@@ -39,6 +39,10 @@ public class G2WPNSAndroid : MonoBehaviour
 	{
 		if(!focus)
 		{
+			// Removed first, so a handler stays subscribed once however often focus is lost.
+			 Prime31.GoogleCloudMessagingManager.registrationSucceededEvent -= onRegistrationReceived;
+			 Prime31.GoogleCloudMessagingManager.notificationReceivedEvent -= onNotificationReceived;
+			 Prime31.GoogleCloudMessagingManager.registrationFailedEvent -= onRegFailed;
 			 Prime31.GoogleCloudMessagingManager.registrationSucceededEvent += onRegistrationReceived;
 			 Prime31.GoogleCloudMessagingManager.notificationReceivedEvent += onNotificationReceived;
 			 Prime31.GoogleCloudMessagingManager.registrationFailedEvent += onRegFailed;

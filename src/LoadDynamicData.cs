@@ -61,20 +61,34 @@ public class LoadDynamicData : MonoBehaviour {
         {
             Debug.Log("Loaded following JSON string" + rootwww.data);
             rootjsonstring = rootwww.data;
+            rootwww.Dispose();
         }
         else
         {
             Debug.Log("ERROR: " + rootwww.error);
+            rootwww.Dispose();
             LoadValuesOffline();
             yield break;
         }
 
-        // Only the fetch is guarded: a success response whose body is not the expected JSON, or
-        // lacks result.extras.LevelData, is not caught here and never reaches the offline
-        // fallback.
-        root_values = SimpleJSON.JSON.Parse(rootjsonstring);
-        RALVENIXGameConstants.FT_LevelData = (string)root_values["result"]["extras"]["LevelData"];
-        string lvlData = RALVENIXGameConstants.FT_LevelData;
+        // A success response whose body is not the expected JSON, or lacks
+        // result.extras.LevelData, falls back offline like a failed fetch.
+        string lvlData = null;
+        try
+        {
+            root_values = SimpleJSON.JSON.Parse(rootjsonstring);
+            lvlData = (string)root_values["result"]["extras"]["LevelData"];
+        }
+        catch (Exception e)
+        {
+            Debug.Log("ERROR: " + e.Message);
+        }
+        if (string.IsNullOrEmpty(lvlData))
+        {
+            LoadValuesOffline();
+            yield break;
+        }
+        RALVENIXGameConstants.FT_LevelData = lvlData;
 
 
         // Second request: the root document holds only the address of the food-truck level file,
@@ -97,6 +111,7 @@ public class LoadDynamicData : MonoBehaviour {
             levelJSON = jsonTextFile.text;
 
         }
+        www_ld.Dispose();
 
         populateValues();
         // Set only on this path; LoadValuesOffline leaves it false, so an offline start loads

@@ -11,6 +11,7 @@ public class RALVENIXYoYocaching : MonoBehaviour
 	public static bool yoyoLoaded = false;
 	public static string yoyoClickURL; 
 	Dictionary<int,byte[]> savedYoYos = new Dictionary<int, byte[]>();
+	Texture2D profilePicture;
 	
 	void Awake()
 	{
@@ -113,10 +114,19 @@ public class RALVENIXYoYocaching : MonoBehaviour
 				count = 0;
 			}
 			
-			byte[] obj = File.ReadAllBytes(Application.persistentDataPath+"/yoyoImg_"+count.ToString()+".yoyo");
-			Texture2D profilePicture = new Texture2D(1,1);
-			profilePicture.LoadImage(obj);
-			yoyoImage.texture = profilePicture;
+			string yoyoPath = Application.persistentDataPath+"/yoyoImg_"+count.ToString()+".yoyo";
+			// An entry whose image never downloaded has no file: its turn leaves the image as it is.
+			if(File.Exists(yoyoPath))
+			{
+				byte[] obj = File.ReadAllBytes(yoyoPath);
+				if(profilePicture!=null)
+				{
+					Destroy(profilePicture);
+				}
+				profilePicture = new Texture2D(1,1);
+				profilePicture.LoadImage(obj);
+				yoyoImage.texture = profilePicture;
+			}
 			count++;
 			PlayerPrefs.SetInt("currentyoyocount",count);
 		}

@@ -90,6 +90,13 @@ public class PromoAndPushTests : GameTest
 		Assert.Equal (301, cache.yoyoImage.texture.width);
 		cache.showYoYo ();
 		Assert.Equal (300, cache.yoyoImage.texture.width);
+
+		// An entry whose image never arrived is passed over.
+		File.Delete (Path.Combine (Application.persistentDataPath, "yoyoImg_1.yoyo"));
+		cache.showYoYo ();
+		Assert.Equal (300, cache.yoyoImage.texture.width);
+		cache.showYoYo ();
+		Assert.Equal (300, cache.yoyoImage.texture.width);
 	}
 
 	// A stand-in for the push server on this machine, recording the addresses asked.
@@ -127,9 +134,14 @@ public class PromoAndPushTests : GameTest
 			Environment.SetEnvironmentVariable ("GAME_HOST_MAP", "androidpns.example=127.0.0.1:" + server.port);
 			StartGame ();
 			Engine.RunFrames (2);
+			// The player switches away twice.
+			Engine.SendToAll ("OnApplicationFocus", false);
+			Engine.SendToAll ("OnApplicationFocus", false);
 			GoogleCloudMessagingManager.RaiseRegistration ("reg 42");
 			// Waits without playing frames, so the intro does not hand over while the answer comes.
 			Assert.True (System.Threading.SpinWait.SpinUntil (() => { lock (server.requests) return server.requests.Count == 1; }, 30000));
+			System.Threading.Thread.Sleep (500);
+			Assert.Single (server.requests);
 			Assert.Equal ("/android_devices/add?registration_id=reg+42&app_id=" + WWW.EscapeURL (RALVENIXGameConstants.PNSID) + "&app_version=1.3&apns_env=production", server.requests [0]);
 
 			var notification = new Dictionary<string, object> { ["badge"] = 1, ["message"] = "New trucks!", ["open_url"] = "https://games.example/news" };

@@ -89,4 +89,22 @@ public class StartUpTests : GameTest
 		Assert.Equal (75, GameplayConstants.InvestmentAmounts.Length);
 		Assert.Equal (9000, GameplayConstants.InvestmentAmounts [0]);
 	}
+
+	[Theory]
+	[InlineData ("<html>Service unavailable</html>")]
+	[InlineData ("{\"result\":{\"extras\":{}}}")]
+	public void RootSettingsWithoutALevelAddressFallBackToTheBundledFile (string body)
+	{
+		string root = Path.Combine (Application.persistentDataPath, "root.json");
+		Directory.CreateDirectory (Application.persistentDataPath);
+		File.WriteAllText (root, body);
+		RALVENIXGameConstants.dynamicDataLink = new Uri (root).AbsoluteUri;
+		string levelAddress = RALVENIXGameConstants.FT_LevelData;
+		Online ();
+		StartGame ();
+		RunUntil (() => LoadDynamicData.dataLoaded);
+
+		Assert.Equal (9000, GameplayConstants.InvestmentAmounts [0]);
+		Assert.Equal (levelAddress, RALVENIXGameConstants.FT_LevelData);
+	}
 }

@@ -1,6 +1,6 @@
 // Stands in for the Unity engine: WWW over the real network for http(s), file:// read from disk, POST of bytes,
-// error set on failure. Setting GAME_HOST_MAP ("name=host:port,name2=host:port") points a host name that the code
-// fixes at another address, such as a server on this machine.
+// error set on failure; after Dispose its results can't be read. Setting GAME_HOST_MAP ("name=host:port,name2=host:port")
+// points a host name that the code fixes at another address, such as a server on this machine.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -9,12 +9,13 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : CustomYieldInstruction
+	public class WWW : CustomYieldInstruction, IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds (30) };
 
 		readonly Task<byte[]> request;
 		string errorText;
+		bool disposed;
 
 		public WWW (string url) : this (url, (byte[])null) { }
 
@@ -36,7 +37,7 @@ namespace UnityEngine
 			}
 		}
 
-		public byte[] bytes { get { return isDone && !request.IsFaulted ? request.Result : new byte [0]; } }
+		public byte[] bytes { get { if (disposed) throw new ObjectDisposedException ("WWW"); return isDone && !request.IsFaulted ? request.Result : new byte [0]; } }
 		public string text { get { return Encoding.UTF8.GetString (bytes); } }
 		public string data { get { return text; } }
 
@@ -47,6 +48,8 @@ namespace UnityEngine
 				return t;
 			}
 		}
+
+		public void Dispose () { disposed = true; }
 
 		public static string EscapeURL (string s) { return Uri.EscapeDataString (s).Replace ("%20", "+"); }
 
