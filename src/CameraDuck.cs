@@ -18,6 +18,8 @@ public class CameraDuck : MonoBehaviour
 	private float normHeight;
 	private float normPitch;
 	private bool canChangeCam = true;
+	private Coroutine heightEase;
+	private Coroutine pitchEase;
 
 	public void Start ()
 	{
@@ -47,29 +49,34 @@ public class CameraDuck : MonoBehaviour
 
 	void OnEnable ()
 	{
-		StartCoroutine (OnStart ());
+		// Only when enabled again: at the first enable Start runs OnStart.
+		if (cam != null) {
+			StartCoroutine (OnStart ());
+		}
 	}
 
 	/// <summary>
-	/// Every entry is counted, but the camera only changes once per 1.5 s, so overlapping entries
-	/// do not restart the easing.
+	/// Every entry is counted, but while obstructed the camera only changes once per 1.5 s, so
+	/// overlapping entries do not restart the easing.
 	/// </summary>
 	IEnumerator OnTriggerEnter (Collider c)
 	{
 		if (c.gameObject.tag == "Obstacle") {
 
 			obstructors++;
-			if (canChangeCam) {
+			if (canChangeCam || obstructors == 1) {
 				canChangeCam = false;
 				// Distance jumps at once to the duck value, while height and pitch ease toward
-				// theirs.
+				// theirs; an earlier ease still running is stopped first.
 				cam.distance = duckDistance;
-				// Stopping by name does not stop coroutines started with an IEnumerator, so an
-				// earlier ease may still run alongside the new one.
-				StopCoroutine ("LerpHeight");
-				StopCoroutine ("LerpPitch");
-				StartCoroutine (LerpHeight (cam.height, duckHeight));
-				StartCoroutine (LerpPitch (cam.pitchAngle, duckPitch));
+				if (heightEase != null) {
+					StopCoroutine (heightEase);
+				}
+				if (pitchEase != null) {
+					StopCoroutine (pitchEase);
+				}
+				heightEase = StartCoroutine (LerpHeight (cam.height, duckHeight));
+				pitchEase = StartCoroutine (LerpPitch (cam.pitchAngle, duckPitch));
 				yield return new WaitForSeconds (1.5f);
 				canChangeCam = true;
 			}
@@ -90,10 +97,14 @@ public class CameraDuck : MonoBehaviour
 			if (obstructors < 1) {
 
 				cam.distance = normDistance;
-				StopCoroutine ("LerpHeight");
-				StopCoroutine ("LerpPitch");
-				StartCoroutine (LerpHeight (cam.height, normHeight));
-				StartCoroutine (LerpPitch (cam.pitchAngle, normPitch));
+				if (heightEase != null) {
+					StopCoroutine (heightEase);
+				}
+				if (pitchEase != null) {
+					StopCoroutine (pitchEase);
+				}
+				heightEase = StartCoroutine (LerpHeight (cam.height, normHeight));
+				pitchEase = StartCoroutine (LerpPitch (cam.pitchAngle, normPitch));
 			}
 
 

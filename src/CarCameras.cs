@@ -336,7 +336,11 @@ public class CarCameras : MonoBehaviour {
 				isBackCam = true;				
 			}
 		}
-		// If no target has been found yet, this throws every frame.
+		// Nothing to follow until a vehicle is found.
+		if(target == null)
+		{
+			return;
+		}
 		wantedYawRotationAngle = target.eulerAngles.y + yawAngle;
 		currentYawRotationAngle = myTransform.eulerAngles.y;
 		
@@ -424,8 +428,9 @@ public class CarCameras : MonoBehaviour {
 		}
 		else if(isBackCam)
 		{
-			// Runs only when stopCameraUpdate is set and the view is from behind.
-			StartCoroutine(LerpDistance(0.067f, 5.5f));
+			// Runs only when stopCameraUpdate is set and the view is from behind; eases from
+			// wherever the distance is.
+			StartCoroutine(LerpDistance(distance, 5.5f));
 			pitchAngle =-0.5f;
 			height = 1.3f;
 			if(longVehicle)
@@ -669,7 +674,7 @@ public class CarCameras : MonoBehaviour {
 		else
 		{
 			isForcedBackCam = false;
-			if(car.interiorPoint !=null)
+			if(car !=null)
 			{
 				// The first tap after NormalCam re-applies the stored counter view; later taps
 				// step through dash, bonnet and chase.

@@ -218,11 +218,6 @@ public class GameManager : MonoBehaviour
 		if (GameConstants.constants)
 			GameConstants.constants.currentScene = GameConstants.Scenes.LEVEL_SELECT;
 
-		if (isRaining)
-		{
-			GameObject.Find("Rain").transform.parent = myCar.transform;
-		}
-
 		// Analytics area is picked from the start level: 1–15 is Area 1, 16–36 Area 2, 37–56 Area
 		// 3, and anything higher, or zero and below, falls to Area 4.
 		if(RALVENIXGameConstants.startLevelNo <= 15)
@@ -346,6 +341,12 @@ public class GameManager : MonoBehaviour
 			myCar = newCar.GetComponent<VehicleControl>();
 			curCar = newCar.GetComponent<Cars>();
 			myCarRigidbody = myCar.GetComponent<Rigidbody>();
+		}
+
+		// The rain follows the truck, which is only in place from here on.
+		if (isRaining)
+		{
+			GameObject.Find("Rain").transform.parent = myCar.transform;
 		}
 
 		// RALVENIX - Damage Notification
@@ -555,14 +556,14 @@ public class GameManager : MonoBehaviour
 
 						curCar.steeringWheel.localEulerAngles = new Vector3(curCar.steeringWheel.localEulerAngles.x, curCar.steeringWheel.localEulerAngles.y, -myCar.steer * 200);
 
-						// The wheel model's angle is held at ±200 once steer × 200 goes past ±180.
+						// The wheel model's angle is held at ∓200 once steer × 200 goes past ±180.
 						if (myCar.steer * 200 > 180)
 						{
-							curCar.steeringWheel.localEulerAngles = new Vector3(curCar.steeringWheel.localEulerAngles.x, curCar.steeringWheel.localEulerAngles.y, 200);
+							curCar.steeringWheel.localEulerAngles = new Vector3(curCar.steeringWheel.localEulerAngles.x, curCar.steeringWheel.localEulerAngles.y, -200);
 						}
 						if (myCar.steer * 200 < -180)
 						{
-							curCar.steeringWheel.localEulerAngles = new Vector3(curCar.steeringWheel.localEulerAngles.x, curCar.steeringWheel.localEulerAngles.y, -200);
+							curCar.steeringWheel.localEulerAngles = new Vector3(curCar.steeringWheel.localEulerAngles.x, curCar.steeringWheel.localEulerAngles.y, 200);
 						}
 
 					}
@@ -823,6 +824,8 @@ public class GameManager : MonoBehaviour
 					levelWin.Add("Camera view ", "Reverse view");
 				}
 				UIManager.ui.ShowParkedPopup();
+				// As after a loss, the win is handled once, not every frame.
+				currentGameState = AllGameStates.OTHER;
 				break;
 			case AllGameStates.REVIVE:
 				Time.timeScale = 1;
@@ -1154,11 +1157,11 @@ public class GameManager : MonoBehaviour
 	public void _displayPointer(Transform obj)
 	{
 		Debug.Log("it came to display");
-		// Without manual selection the pointer message goes to tempObject, which is not assigned
-		// anywhere in this class; with manual selection it goes to the car at carCounter.
+		// Without manual selection the pointer message goes to the player's truck; with manual
+		// selection it goes to the car at carCounter.
 		if(!manualSelect)
 		{
-		tempObject.SendMessage("EnablePointer", obj);
+		myCar.gameObject.SendMessage("EnablePointer", obj);
 		}
 		else{
 		carsContainer.allCars[carCounter].SendMessage("EnablePointer", obj);

@@ -202,7 +202,7 @@ public class InGameHUD : MonoBehaviour {
             Manual_on.SetActive(false);
             Manual_off.SetActive(true);
         }
-        if (GameManager.gameManager != null)
+        if (GameManager.gameManager != null && UIManager.ui != null)
         {
             UIManager.ui.UpdateDrive();
         }

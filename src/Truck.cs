@@ -1,7 +1,7 @@
 using UnityEngine;
 using Prime31;
 
-public class Truck : MonoBehaviour
+public class Truck
 {
     public Truck()
     {

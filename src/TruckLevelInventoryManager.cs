@@ -130,14 +130,13 @@ public class TruckLevelInventoryManager : MonoBehaviour
                 trayLevelDetails[1].SetActive(false);
 
                 break;
-            // Level 3 locks only the third slot from the end, while the tray faded is the last
-            // one, so the faded tray and the locked item differ.
+            // Level 3 locks only the last slot.
             case 3:
-                allFoodItems[last - 3].GetComponent<MeshRenderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
-                allFoodItems[last - 3].GetComponent<BoxCollider>().enabled = false;
-                allFoodItems[last - 3].transform.GetChild(0).GetComponent<MeshRenderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
-                allFoodItems[last - 3].transform.GetChild(1).GetComponent<MeshRenderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
-                allFoodItems[last - 3].transform.GetChild(2).GetComponent<MeshRenderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
+                allFoodItems[last - 1].GetComponent<MeshRenderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
+                allFoodItems[last - 1].GetComponent<BoxCollider>().enabled = false;
+                allFoodItems[last - 1].transform.GetChild(0).GetComponent<MeshRenderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
+                allFoodItems[last - 1].transform.GetChild(1).GetComponent<MeshRenderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
+                allFoodItems[last - 1].transform.GetChild(2).GetComponent<MeshRenderer>().material.color = new Color(1f, 1f, 1f, 0.5f);
                 
                 allTrays[last - 1].GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0.5f);
                 

@@ -28,6 +28,25 @@ public class DrivingTests : GameTest
 		Engine.RunFrames (1);
 		Assert.Equal (1, PlayerPrefs.GetInt ("key3"));
 		Assert.Null (Find<Key> ());
+
+		// A traffic car held upright keeps its heading.
+		SWS.AiBehave traffic = Find<SWS.AiBehave> ();
+		traffic.fixedRotation = true;
+		traffic.transform.localEulerAngles = new Vector3 (0, 90, 10);
+		Engine.RunFrames (1);
+		Assert.Equal (90f, traffic.transform.localEulerAngles.y, 3);
+		Assert.Equal (0f, traffic.transform.localEulerAngles.z, 3);
+
+		// On a rainy level the rain goes with the truck.
+		SceneManager.sceneLoaded += (scene, mode) => {
+			if (scene.name == "Level_1_3") {
+				Find<GameManager> ().isRaining = true;
+				new GameObject ("Rain");
+			}
+		};
+		LevelDataManager.instance.RestartLevel ("3");
+		Engine.RunFrames (3);
+		Assert.Same (GameManager.gameManager.myCar.transform, GameObject.Find ("Rain").transform.parent);
 	}
 
 	[Fact]
@@ -62,15 +81,26 @@ public class DrivingWinAndLossTests : GameTest
 		return game;
 	}
 
+	// The truck's reverse pointer, as its prefab holds it.
+	class ReversePointer : MonoBehaviour
+	{
+		public Transform shownAt;
+
+		void EnablePointer (Transform at) { shownAt = at; }
+	}
+
 	[Fact]
 	public void ParkingInEachSpotInTurnWinsRecordsStarsAndOpensTheEndScreen ()
 	{
 		GameManager game = Play (3, 2);
+		ReversePointer pointer = game.myCar.gameObject.AddComponent<ReversePointer> ();
+		game.allParkings [1].showReversePointer = true;
 		Engine.RunSeconds (4f);
 		ParkIn (game.allParkings [0]);
 		Assert.False (game.allParkings [0].enabled);
 		Assert.True (game.allParkings [1].gameObject.activeSelf);
 		Assert.Equal (game.allParkings [1].transform.position.z, game.arrow.position.z);
+		Assert.Same (game.allParkings [1].refrence_for_compass.transform, pointer.shownAt);
 		Assert.Equal (GameManager.AllGameStates.INGAME, game.currentGameState);
 
 		ParkIn (game.allParkings [1]);
@@ -195,6 +225,21 @@ public class DrivingCameraAndPauseTests : GameTest
 		cam.NormalCam ();
 		Assert.True (cam.isBackCam);
 		Assert.Equal (0f, cam.yawAngle);
+
+		// Behind a wall the view from behind eases in.
+		cam.distance = 9.5f;
+		cam.stopCameraUpdate = true;
+		Engine.RunSeconds (2f);
+		Assert.InRange (cam.distance, 5f, 6f);
+		cam.stopCameraUpdate = false;
+
+		// Out of one obstacle and straight into another, the camera ducks again.
+		CameraDuck duck = cam.GetComponent<CameraDuck> ();
+		Collider wall = new GameObject ("Wall", typeof (BoxCollider)) { tag = "Obstacle" }.GetComponent<BoxCollider> ();
+		duck.SendMessage ("OnTriggerEnter", wall);
+		duck.SendMessage ("OnTriggerExit", wall);
+		duck.SendMessage ("OnTriggerEnter", wall);
+		Assert.Equal (6f, cam.distance);
 
 		cam.InteriorCam ();
 		Assert.Same (game.myCar.transform, cam.transform.parent);

@@ -141,6 +141,15 @@ public class FoodLevelTests : GameTest
 		Assert.False (inventory.allFoodItems [5].GetComponent<BoxCollider> ().enabled);
 		Assert.True (inventory.allFoodItems [4].GetComponent<BoxCollider> ().enabled);
 		Assert.Equal (0.5f, inventory.allFoodItems [5].GetComponent<MeshRenderer> ().material.color.a);
+
+		// At level 3 only the last item is locked, with its tray.
+		GameplayConstants.currentLevelTruck = new Truck (TruckType.IceCream, 3);
+		Find<FoodGamePause> ().RetryLevel ();
+		Engine.RunSeconds (3.7f);
+		inventory = Find<TruckLevelInventoryManager> ();
+		Assert.False (inventory.allFoodItems [7].GetComponent<BoxCollider> ().enabled);
+		Assert.True (inventory.allFoodItems [5].GetComponent<BoxCollider> ().enabled);
+		Assert.Equal (0.5f, inventory.allTrays [7].GetComponent<SpriteRenderer> ().color.a);
 	}
 
 	[Fact]

@@ -12,6 +12,7 @@ public class AiBehave : MonoBehaviour
 		public static bool stopRotation =  false;
 		minimalMove _move;
 		public bool fixedRotation;
+		int carsInside;
 
 
 			// Use this for initialization
@@ -28,18 +29,18 @@ public class AiBehave : MonoBehaviour
 		void Update(){
 
 				if (fixedRotation) {
-						// localRotation.x and .y are quaternion parts, not angles in degrees, so
-						// this keeps them only approximately while forcing roll to zero.
-						transform.localRotation = Quaternion.Euler (new Vector3 (transform.localRotation.x, transform.localRotation.y, 0));
+						// Keeps pitch and heading while forcing roll to zero.
+						transform.localRotation = Quaternion.Euler (new Vector3 (transform.localEulerAngles.x, transform.localEulerAngles.y, 0));
 				}
 		}
 	
 		void OnTriggerEnter(Collider obj)
 		{
-				// Stops for any "Car" entering the trigger; resuming waits one second after it
-				// leaves.
+				// Stops for any "Car" entering the trigger; resuming waits one second after the
+				// last one leaves.
 				if (obj.gameObject.tag == "Car")  
 				{
+						carsInside++;
 						// Cancels a resume already pending, so a new car entering keeps this one
 						// stopped.
 						StopCoroutine ("startcar");
@@ -52,7 +53,12 @@ public class AiBehave : MonoBehaviour
 		{
 				if (obj.gameObject.tag == "Car")  
 				{
-						StartCoroutine ("startcar");
+						if (carsInside > 0) {
+								carsInside--;
+						}
+						if (carsInside < 1) {
+								StartCoroutine ("startcar");
+						}
 				}
 		}
 
