@@ -801,6 +801,10 @@ public class BaseGarage : MonoBehaviour
 				upgradeAmt.text = (LocalGarageOrder [RALVENIXGameConstants.Last_Current_Index].CoinValue + mexicanTruckUpgradeVals[0]).ToString();
 				upgradeAmt2.text = (LocalGarageOrder [RALVENIXGameConstants.Last_Current_Index].CoinValue + mexicanTruckUpgradeVals[1]).ToString();
 			}
+
+			// The view starts again at level 1, so the chosen level and its price do too.
+			currentChosenUpgradeLevel = 1;
+			currentUpgradeLevelValue = LocalGarageOrder [RALVENIXGameConstants.Last_Current_Index].CoinValue;
 		}
 	}
 

@@ -71,6 +71,10 @@ public class CarAndLevelUnlockManager : MonoBehaviour {
 				minMaxStarForCars[i].y = PlayerPrefs.GetInt("unlock_car_"+(i+2).ToString());
 				
 			}
+
+			// The thresholds that GetNextLowerStars and GetNextHigherStars search.
+			carStars[i * 2] = (int)minMaxStarForCars[i].x;
+			carStars[i * 2 + 1] = (int)minMaxStarForCars[i].y;
 			
 		}
 		

@@ -242,7 +242,7 @@ public class ChapterSelect : MonoBehaviour
             
 
             // int.Parse throws FormatException if lastUnlockedLevel is not an integer string. The
-            // current-area bubble follows ranges below 15, 15 to 34, 35 to 54, and 55 or more.
+            // current-area bubble follows ranges below 15, 15 to 34, 35 to 52, and 53 or more.
             // Example: "40" marks area 3 as current.
             if (int.Parse(RALVENIXGameConstants.lastUnlockedLevel) < 15)
             {
@@ -252,7 +252,7 @@ public class ChapterSelect : MonoBehaviour
             {
                 area2Bubble.sprite = currentAreaBubble;
             }
-            else if (int.Parse(RALVENIXGameConstants.lastUnlockedLevel) >= 35 && int.Parse(RALVENIXGameConstants.lastUnlockedLevel) < 55)
+            else if (int.Parse(RALVENIXGameConstants.lastUnlockedLevel) >= 35 && int.Parse(RALVENIXGameConstants.lastUnlockedLevel) < 53)
             {
                 area3Bubble.sprite = currentAreaBubble;
             }
@@ -284,7 +284,7 @@ public class ChapterSelect : MonoBehaviour
             {
                 area2Bubble.sprite = currentAreaBubble;
             }
-            else if (int.Parse(RALVENIXGameConstants.lastUnlockedLevel) >= 35 && int.Parse(RALVENIXGameConstants.lastUnlockedLevel) < 55)
+            else if (int.Parse(RALVENIXGameConstants.lastUnlockedLevel) >= 35 && int.Parse(RALVENIXGameConstants.lastUnlockedLevel) < 53)
             {
                 area3Bubble.sprite = currentAreaBubble;
             }

@@ -239,6 +239,7 @@ public class GameOver : MonoBehaviour {
         rewardNotification.SetActive (false);
       }
     }
+    www.Dispose ();
   }
 
   public void DailyRewardButton()
@@ -246,7 +247,9 @@ public class GameOver : MonoBehaviour {
     GAHelper.LogEvent ("Select Daily Reward","Source","Game Over",1);
     MoPub.showBanner (DeviceSize.isPhone () ? RALVENIXGameConstants.mopubBannerPhoneID : RALVENIXGameConstants.mopubBannerTabID, false);
     RALVENIXGameConstants.isRewardedScreenOpen = true;
-    RALVENIXGameConstants.RewardStoredDate = now;
+    // Only a date the world clock gave is kept.
+    if (now != DateTime.MinValue)
+      RALVENIXGameConstants.RewardStoredDate = now;
     rewardNotification.SetActive (false);
     if (FindObjectOfType<DailyRewardsInterface> () == null) {
       RALVENIXGameConstants.ShowingDailyRewardsFromFreeGift = true;
@@ -564,8 +567,8 @@ public class GameOver : MonoBehaviour {
 			RateUsPanel.SetActive (false); 
 			MoPub.showBanner (DeviceSize.isPhone () ? RALVENIXGameConstants.mopubBannerPhoneID : RALVENIXGameConstants.mopubBannerTabID, true);
 			Application.OpenURL (RALVENIXGameConstants.RateUsLink);
-		} else {
 			RALVENIXGameConstants.RateUsDone = true;
+		} else {
 			EtceteraAndroid.showAlert ("NO INTERNET CONNECTION.",
 				"YOU ARE NOT CONNECTED TO INTERNET. TRY AGAIN LATER.",
 				"OK");

@@ -758,35 +758,7 @@ public class LevelSelect : MonoBehaviour
 				ShowMarketingPopup ();
 			} else {
 				
-				// The same shortfall event is sent three times in a row, so analytics counts about
-				// three per tap.
-				if (!marketingPopup.activeSelf && !stockPopup.activeSelf && !investmentPopup.activeSelf) {
-				} else if (marketingPopup.activeSelf) {
-					
-					GAHelper.LogEvent("No Enough Coins - Shown", "Marketing", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
-					
-				} else if (investmentPopup.activeSelf) {
-					
-					GAHelper.LogEvent("No Enough Coins - Shown", "Investment", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
-					
-				} else if (stockPopup.activeSelf) {
-					
-					GAHelper.LogEvent("No Enough Coins - Shown", "Stock Up", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
-				}
-
-				if (!marketingPopup.activeSelf && !stockPopup.activeSelf && !investmentPopup.activeSelf) {
-				} else if (marketingPopup.activeSelf) {
-					
-					GAHelper.LogEvent("No Enough Coins - Shown", "Marketing", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
-					
-				} else if (investmentPopup.activeSelf) {
-					
-					GAHelper.LogEvent("No Enough Coins - Shown", "Investment", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
-					
-				} else if (stockPopup.activeSelf) {
-					
-					GAHelper.LogEvent("No Enough Coins - Shown", "Stock Up", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
-				}
+				// The shortfall event names the popup that was open.
 				if (!marketingPopup.activeSelf && !stockPopup.activeSelf && !investmentPopup.activeSelf) {
 				} else if (marketingPopup.activeSelf) {
 					
@@ -940,21 +912,25 @@ public class LevelSelect : MonoBehaviour
 			Truck truck = new Truck (trkType, truckLevel);
 			GameplayConstants.currentLevelTruck = truck;
 
-			// Investment is charged only on levels other than 1 that are not "FoodTruck" or
-			// "Upgrade" levels. Coins are taken on a first play only, but the amount is still
-			// added to the refundable total on replays.
-			if (RALVENIXGameConstants.startLevelNo != 1 && !currentInvestmentType.Contains ("FoodTruck") && !currentInvestmentType.Contains ("Upgrade")) {
-				if(GameplayConstants.GetPlayCount(RALVENIXGameConstants.startLevelNo) <= 0)
+			// Investment is charged only on levels other than 1 that are not "Regular",
+			// "FoodTruck" or "Upgrade" levels. Coins are taken, and added to the refundable
+			// total, on a first play only.
+			if (RALVENIXGameConstants.startLevelNo != 1 && !currentInvestmentType.Contains ("Regular") && !currentInvestmentType.Contains ("FoodTruck") && !currentInvestmentType.Contains ("Upgrade")) {
+				if(GameplayConstants.GetPlayCount(RALVENIXGameConstants.startLevelNo) <= 0) {
 					RALVENIXGameConstants.TotalCoins = ScoreManager.GetCoinBalance () - currentInvestmentCost;
-				GameplayConstants.currentLevelTotalInvestment += currentInvestmentCost;
+					GameplayConstants.currentLevelTotalInvestment += currentInvestmentCost;
+				}
 			}
 		
 			isStockedUp = false;
 			hasInvested = false;
 			// Each TotalCoins write starts from ScoreManager.GetCoinBalance, so the stock and
-			// marketing charges here depend on the order of these lines.
-			RALVENIXGameConstants.TotalCoins = ScoreManager.GetCoinBalance () - currentStockUpCost;
-			GameplayConstants.currentLevelTotalInvestment += currentStockUpCost;
+			// marketing charges here depend on the order of these lines. Stock, like investment,
+			// is charged on a first play only.
+			if (GameplayConstants.GetPlayCount (RALVENIXGameConstants.startLevelNo) <= 0) {
+				RALVENIXGameConstants.TotalCoins = ScoreManager.GetCoinBalance () - currentStockUpCost;
+				GameplayConstants.currentLevelTotalInvestment += currentStockUpCost;
+			}
 			GameplayConstants.isMarketingDone = isMarketing;
 			if (isMarketing) {
 				AudioManager.aud.PlayFX (AudioManager.aud.investmentFX);	
@@ -1146,11 +1122,10 @@ public class LevelSelect : MonoBehaviour
 
 	public void LevelCarUnlockedPanelPopup()
 	{
-		// tempLevelNo is never set in this file, so this path relies on it being assigned
-		// elsewhere.
+		// Starts the level that StartLevel chose.
 		SceneManager.LoadScene("Loading", LoadSceneMode.Additive);
 		RALVENIXGameConstants.gameState = GameStates.GAME_PLAY;
-		StartCoroutine("StartSceneCo", tempLevelNo);
+		StartCoroutine("StartSceneCo", currentLevelName);
 	}
 
 	public void StartLevelWhiteHouse(string levelNo)

@@ -50,11 +50,13 @@ public class Loading : MonoBehaviour
 	{
 		AsyncOperation async = Application.LoadLevelAsync (levelName);
 		
-		// Set only once, before the first yield, so the text keeps the starting progress value and
-		// does not count up.
+		// Counts up each frame until the scene is loaded.
 		loadingPercent.text = (async.progress * 100).ToString ();
 		
-		yield return async;
+		while (!async.isDone) {
+			yield return null;
+			loadingPercent.text = (async.progress * 100).ToString ();
+		}
 		
 		Debug.Log ("Loading complete");
 		foreach (Transform child in transform) {

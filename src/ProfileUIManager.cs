@@ -41,7 +41,7 @@ public class ProfileUIManager : MonoBehaviour
     void DisplayValues()
     {
         userName.text = RALVENIXGameConstants.playerName;
-        progressPercent.text = ((float)(progCount / 75.0f) * 100).ToString("#.0", CultureInfo.InvariantCulture) + "%";
+        progressPercent.text = ((float)(progCount / 75.0f) * 100).ToString("0.0", CultureInfo.InvariantCulture) + "%";
         progress.value = ((float)(progCount / 75.0f) * 100);
         customersServed.text = RALVENIXGameConstants.TotalCustomerCount.ToString();
         trucksOwned.text = Profile.CarsOwned.ToString();

@@ -178,6 +178,7 @@ public class Store : MonoBehaviour
 				rewardNotification.SetActive(false);
 			}
 		}
+		www.Dispose();
 	}
 	
 
@@ -532,7 +533,9 @@ public class Store : MonoBehaviour
 		MoPub.showBanner(DeviceSize.isPhone() ? RALVENIXGameConstants.mopubBannerPhoneID : RALVENIXGameConstants.mopubBannerTabID, false);
 
 		RALVENIXGameConstants.isRewardedScreenOpen = true;
-		RALVENIXGameConstants.RewardStoredDate = now;
+		// Only a date the world clock gave is kept.
+		if (now != DateTime.MinValue)
+			RALVENIXGameConstants.RewardStoredDate = now;
 		rewardNotification.SetActive(false);
 		if (FindObjectOfType<DailyRewardsInterface>() == null)
 		{

@@ -205,6 +205,8 @@ public class EndScreenTests : GameTest
 		screen.DailyRewardButton ();
 		Engine.RunFrames (1);
 		Assert.True (SceneManager.GetSceneByName ("DailyReward").isLoaded);
+		// Without the world clock's date, the last reward's date stays.
+		Assert.Equal (new System.DateTime (1985, 8, 18), RALVENIXGameConstants.RewardStoredDate);
 		ExpectClockGivenUp ();
 	}
 }

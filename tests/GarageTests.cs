@@ -59,9 +59,10 @@ public class GarageTests : GameTest
 		GameServicesHelper.AnswerSignIn ();
 		GameServicesHelper.authenticate ();
 		BaseGarage garage = OpenGarage ();
+		// The level picked on the first truck is not carried to the next one.
+		garage.DisplayTruck (3);
 		garage._Next ();
 		Engine.RunFrames (1);
-		garage.DisplayTruck (1);
 		garage.CoinPurchaseButton ();
 		Assert.True (garage.CarLockedPopUp.activeSelf);
 		Assert.Equal (12000, RALVENIXGameConstants.TotalCoins);
@@ -70,6 +71,7 @@ public class GarageTests : GameTest
 		RALVENIXGameConstants.TotalCoins = 20000;
 		garage.CoinPurchaseButton ();
 		Assert.Equal (5000, RALVENIXGameConstants.TotalCoins);
+		Assert.Equal (1, GameplayConstants.IceCreamTruckLevel);
 		Assert.True (P31Prefs.getBool ("CarIsUnlock_IceCream_Truck"));
 		Assert.True (ScoreManager.IsLevelUnlocked (15));
 		Assert.Contains (RALVENIXGameConstants.ach_SweetTooth, GameServicesHelper.unlockedAchievements);
@@ -160,10 +162,14 @@ public class GarageTests : GameTest
 	[Fact]
 	public void StarUnlocksAnswerFromTheManagersTables ()
 	{
+		int[] thresholds = { 0, 5, 12, 20, 30 };
+		for (int car = 1; car <= thresholds.Length; car++)
+			PlayerPrefs.SetInt ("unlock_car_" + car, thresholds [car - 1]);
 		OpenGarage ();
 		CarAndLevelUnlockManager unlocks = CarAndLevelUnlockManager.instance;
-		Assert.Equal (0, unlocks.GetNextLowerStars (7));
-		Assert.Equal (10000, unlocks.GetNextHigherStars (7));
+		Assert.Equal (5, unlocks.GetNextLowerStars (7));
+		Assert.Equal (12, unlocks.GetNextHigherStars (7));
+		Assert.Equal (10000, unlocks.GetNextHigherStars (30));
 		Assert.Equal (unlocks.carStats [0].carNumber, unlocks.GetLatestUnlockedCar ());
 	}
 

@@ -65,6 +65,32 @@ public class LevelSelectTests : GameTest
 	}
 
 	[Fact]
+	public void AReplayAndARegularLevelSpendOnlyWhatTheyShow ()
+	{
+		// A replay spends neither stock nor investment, and leaving it refunds nothing.
+		GameplayConstants.IncrementPlayCount (3);
+		LevelSelect screen = OpenLevel ("Level_1_3");
+		RALVENIXGameConstants.TotalCoins = 1000;
+		screen.ShowInvestmentPopup ();
+		screen.BeginGameplay (false);
+		Assert.Equal (1000, RALVENIXGameConstants.TotalCoins);
+		Open ("LevelSelect");
+		Assert.Equal (1000, RALVENIXGameConstants.TotalCoins);
+
+		// A regular level's first play spends its stock only, as its total shows.
+		int[] investments = GameplayConstants.InvestmentAmounts;
+		investments [1] = 500;
+		GameplayConstants.InvestmentAmounts = investments;
+		RALVENIXGameConstants.TotalCoins = 5000;
+		screen = Find<LevelSelect> ();
+		screen.StartLevel ("Level_1_2");
+		Assert.Equal ("1200", screen.totalInvest.text);
+		screen.ShowInvestmentPopup ();
+		screen.BeginGameplay (false);
+		Assert.Equal (5000 - 1200, RALVENIXGameConstants.TotalCoins);
+	}
+
+	[Fact]
 	public void APlayerShortOfCoinsGetsTheVideoOfferAndSpendsNothing ()
 	{
 		LevelSelect screen = OpenLevel ("Level_1_3");
@@ -112,7 +138,11 @@ public class LevelSelectTests : GameTest
 	[Fact]
 	public void RestartAndNextLevelLoadTheRightLevel ()
 	{
-		OpenLevel ("Level_1_3");
+		// The unlocked-truck panel's button starts the level chosen.
+		OpenLevel ("Level_1_3").LevelCarUnlockedPanelPopup ();
+		Engine.RunSeconds (0.2f);
+		Assert.True (SceneManager.GetSceneByName ("Level_1_3").isLoaded);
+
 		LevelDataManager.instance.RestartLevel ("3");
 		Engine.RunFrames (1);
 		Assert.Equal ("roadsigns", SceneManager.GetActiveScene ().name);
