@@ -51,8 +51,8 @@ public class RALVENIXYoYocaching : MonoBehaviour
 			yield return req;
 			if(req.error == null)
 			{
-				Hashtable reqData = (Hashtable)MiniJSON.jsonDecode(req.text);
-				Hashtable result = reqData["result"] as Hashtable;
+				Hashtable reqData = MiniJSON.jsonDecode(req.text) as Hashtable;
+				Hashtable result = reqData != null ? reqData["result"] as Hashtable : null;
 				if(result != null)
 				{
 					Hashtable yoyo = result["ingame_multi_promo"] as Hashtable;
