@@ -1351,21 +1351,21 @@ public class BaseGarage : MonoBehaviour
 				if(GameplayConstants.HotDogTruckLevel < currentChosenUpgradeLevel){
 					GameplayConstants.HotDogTruckLevel = currentChosenUpgradeLevel;
 					RALVENIXGameConstants.TotalCoins -= value;
-					GAHelper.LogEvent("Upgrade Truck - 1."+((int)(currentChosenUpgradeLevel-1)).ToString(),"Last unlocked level",RALVENIXGameConstants.lastUnlockedLevel,1);
+					GAHelper.LogEvent("Upgrade Truck - 1."+(currentChosenUpgradeLevel-1).ToString(),"Last unlocked level",RALVENIXGameConstants.lastUnlockedLevel,1);
 					GAHelper.LogEvent("Upgrade Truck","Tapped");
 				}
 			} else if (LocalGarageOrder [RALVENIXGameConstants.Last_Current_Index]._CarName == "IceCream_Truck"){
 				if(GameplayConstants.IceCreamTruckLevel < currentChosenUpgradeLevel){
 					GameplayConstants.IceCreamTruckLevel = currentChosenUpgradeLevel;
 					RALVENIXGameConstants.TotalCoins -= value;
-					GAHelper.LogEvent("Upgrade Truck - 2."+((int)(currentChosenUpgradeLevel-1)).ToString(),"Last unlocked level",RALVENIXGameConstants.lastUnlockedLevel,1);
+					GAHelper.LogEvent("Upgrade Truck - 2."+(currentChosenUpgradeLevel-1).ToString(),"Last unlocked level",RALVENIXGameConstants.lastUnlockedLevel,1);
 					GAHelper.LogEvent("Upgrade Truck","Tapped");
 				}
 			} else if (LocalGarageOrder [RALVENIXGameConstants.Last_Current_Index]._CarName == "Chinese_Truck"){
 				if(GameplayConstants.ChineseTruckLevel < currentChosenUpgradeLevel){
 					GameplayConstants.ChineseTruckLevel = currentChosenUpgradeLevel;
 					RALVENIXGameConstants.TotalCoins -= value;
-					GAHelper.LogEvent("Upgrade Truck - 3."+((int)(currentChosenUpgradeLevel-1)).ToString(),"Last unlocked level",RALVENIXGameConstants.lastUnlockedLevel,1);
+					GAHelper.LogEvent("Upgrade Truck - 3."+(currentChosenUpgradeLevel-1).ToString(),"Last unlocked level",RALVENIXGameConstants.lastUnlockedLevel,1);
 					GAHelper.LogEvent("Upgrade Truck","Tapped");
 
 				}
@@ -1373,7 +1373,7 @@ public class BaseGarage : MonoBehaviour
 				if(GameplayConstants.MexicanTruckLevel < currentChosenUpgradeLevel){
 					GameplayConstants.MexicanTruckLevel = currentChosenUpgradeLevel;
 					RALVENIXGameConstants.TotalCoins -= value;
-					GAHelper.LogEvent("Upgrade Truck - 4."+((int)(currentChosenUpgradeLevel-1)).ToString(),"Last unlocked level",RALVENIXGameConstants.lastUnlockedLevel,1);
+					GAHelper.LogEvent("Upgrade Truck - 4."+(currentChosenUpgradeLevel-1).ToString(),"Last unlocked level",RALVENIXGameConstants.lastUnlockedLevel,1);
 					GAHelper.LogEvent("Upgrade Truck","Tapped");
 				}
 			}

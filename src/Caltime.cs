@@ -19,7 +19,7 @@ public class Caltime : MonoBehaviour
 
 		// Example: max 100 s, best 25 s, damage 1 gives (1-0.5)/(1+0.7) ≈ 0.294. A
 		// maxTimeInSeconds of 0 divides by zero.
-		tempTime = (1 - Mathf.Sqrt (((float)currentTime / (float)maxTime))) / (1 + (0.35f * buffer));
+		tempTime = (1 - Mathf.Sqrt (((float)currentTime / maxTime))) / (1 + (0.35f * buffer));
 		Debug.Log ("ideal time:" + tempTime);
 
 		

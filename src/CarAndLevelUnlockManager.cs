@@ -149,7 +149,7 @@ public class CarAndLevelUnlockManager : MonoBehaviour {
 	{
 		// Sentinel returned when no entry is above curStars, so callers see 10000 for "none
 		// higher".
-		int higher = (int)10000f;
+		int higher = 10000;
 
 		for(int i = carStars.Length-1; i >= 0; i--)
 		{

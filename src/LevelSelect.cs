@@ -461,15 +461,15 @@ public class LevelSelect : MonoBehaviour
 
 			} else if (marketingPopup.activeSelf) {
 
-				GAHelper.LogEvent("No Enough Coins - Shown", "Marketing", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+				GAHelper.LogEvent("No Enough Coins - Shown", "Marketing", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 
 			} else if (investmentPopup.activeSelf) {
 
-				GAHelper.LogEvent("No Enough Coins - Shown", "Investment", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+				GAHelper.LogEvent("No Enough Coins - Shown", "Investment", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 
 			} else if (stockPopup.activeSelf) {
 
-				GAHelper.LogEvent("No Enough Coins - Shown", "Stock Up", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+				GAHelper.LogEvent("No Enough Coins - Shown", "Stock Up", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 			}
 
 			watchVideoPopup.SetActive (true);
@@ -762,15 +762,15 @@ public class LevelSelect : MonoBehaviour
 				if (!marketingPopup.activeSelf && !stockPopup.activeSelf && !investmentPopup.activeSelf) {
 				} else if (marketingPopup.activeSelf) {
 					
-					GAHelper.LogEvent("No Enough Coins - Shown", "Marketing", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+					GAHelper.LogEvent("No Enough Coins - Shown", "Marketing", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 					
 				} else if (investmentPopup.activeSelf) {
 					
-					GAHelper.LogEvent("No Enough Coins - Shown", "Investment", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+					GAHelper.LogEvent("No Enough Coins - Shown", "Investment", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 					
 				} else if (stockPopup.activeSelf) {
 					
-					GAHelper.LogEvent("No Enough Coins - Shown", "Stock Up", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+					GAHelper.LogEvent("No Enough Coins - Shown", "Stock Up", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 				}
 
 				watchVideoPopup.SetActive (true);
@@ -1148,15 +1148,15 @@ public class LevelSelect : MonoBehaviour
 			if (!marketingPopup.activeSelf && !stockPopup.activeSelf && !investmentPopup.activeSelf) {
 			} else if (marketingPopup.activeSelf) {
 			
-				GAHelper.LogEvent("No Enough Coins - Video", "Marketing", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+				GAHelper.LogEvent("No Enough Coins - Video", "Marketing", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 			
 			} else if (investmentPopup.activeSelf) {
 			
-				GAHelper.LogEvent("No Enough Coins - Video", "Investment", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+				GAHelper.LogEvent("No Enough Coins - Video", "Investment", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 			
 			} else if (stockPopup.activeSelf) {
 			
-				GAHelper.LogEvent("No Enough Coins - Video", "Stock Up", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+				GAHelper.LogEvent("No Enough Coins - Video", "Stock Up", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 			}
 			
 			// The counter goes up on every tap while online, even when no video is available.
@@ -1180,16 +1180,16 @@ public class LevelSelect : MonoBehaviour
 	public void OpenStore()
 	{
 		if (!marketingPopup.activeSelf && !stockPopup.activeSelf && !investmentPopup.activeSelf) {
-			GAHelper.LogEvent("Open Store", "Source", "Level Select", (long)1);
+			GAHelper.LogEvent("Open Store", "Source", "Level Select", 1);
 		} else if (marketingPopup.activeSelf) {
-			GAHelper.LogEvent("Open Store", "Source", "Marketing Popup", (long)1);
-			GAHelper.LogEvent("No Enough Coins - Buy", "Marketing", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+			GAHelper.LogEvent("Open Store", "Source", "Marketing Popup", 1);
+			GAHelper.LogEvent("No Enough Coins - Buy", "Marketing", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 		} else if (investmentPopup.activeSelf) {
-			GAHelper.LogEvent("Open Store", "Source", "Invest Popup", (long)1);
-			GAHelper.LogEvent("No Enough Coins - Buy", "Investment", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+			GAHelper.LogEvent("Open Store", "Source", "Invest Popup", 1);
+			GAHelper.LogEvent("No Enough Coins - Buy", "Investment", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 		} else if (stockPopup.activeSelf) {
-			GAHelper.LogEvent("Open Store", "Source", "Stocking Popup", (long)1);
-			GAHelper.LogEvent("No Enough Coins - Buy", "Stock Up", "Level " + (RALVENIXGameConstants.startLevelNo), (long)1);
+			GAHelper.LogEvent("Open Store", "Source", "Stocking Popup", 1);
+			GAHelper.LogEvent("No Enough Coins - Buy", "Stock Up", "Level " + RALVENIXGameConstants.startLevelNo, 1);
 		}
 
 		// The Store is added on top of this screen, so the popups and their state remain
@@ -1243,14 +1243,14 @@ public class LevelSelect : MonoBehaviour
 	}
 
 	public void GarageBtn() {
-		GAHelper.LogEvent("Open Garage", "Source", "Level Select" , (long)1);
+		GAHelper.LogEvent("Open Garage", "Source", "Level Select" , 1);
 		RALVENIXGameConstants.GarageFromLevelSelect = true;
 		SceneManager.LoadScene("Garage");
 	}
 
 	public void SettingsBtn()
 	{
-		GAHelper.LogEvent("Select Settings", "Source", "Level Select Screen" , (long)1);
+		GAHelper.LogEvent("Select Settings", "Source", "Level Select Screen" , 1);
     
 		SceneManager.LoadScene("Settings", LoadSceneMode.Additive);
 	}

@@ -141,7 +141,7 @@ public class Profile : MonoBehaviour
     }
     public static float WinPercent()
     {
-        float value = (float)(WinCount / 75.0f) * 100;
+        float value = WinCount / 75.0f * 100;
         return value;
     }
 

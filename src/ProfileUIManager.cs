@@ -41,8 +41,8 @@ public class ProfileUIManager : MonoBehaviour
     void DisplayValues()
     {
         userName.text = RALVENIXGameConstants.playerName;
-        progressPercent.text = ((float)(progCount / 75.0f) * 100).ToString("0.0", CultureInfo.InvariantCulture) + "%";
-        progress.value = ((float)(progCount / 75.0f) * 100);
+        progressPercent.text = (progCount / 75.0f * 100).ToString("0.0", CultureInfo.InvariantCulture) + "%";
+        progress.value = (progCount / 75.0f * 100);
         customersServed.text = RALVENIXGameConstants.TotalCustomerCount.ToString();
         trucksOwned.text = Profile.CarsOwned.ToString();
         marketProfits.text = RALVENIXGameConstants.MarketCoinCount.ToString();
