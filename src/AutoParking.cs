@@ -7,7 +7,7 @@ public class AutoParking : MonoBehaviour {
 	public float speed = 0.06f;
 	private float interpolate;
 
-	private GameObject truckTransform;
+	private GameObject truck;
 	private bool bPark;
 
 	//MARK: - Awake
@@ -26,8 +26,8 @@ public class AutoParking : MonoBehaviour {
 		{
 			// Move the truck (the detector's parent) under the spot's parent so both
 			// localPositions share one space for the lerp.
-			col.transform.parent.transform.SetParent(parkingSpot.transform.parent);
-			truckTransform = col.transform.parent.gameObject;
+			col.transform.parent.SetParent(parkingSpot.transform.parent);
+			truck = col.transform.parent.gameObject;
 			bPark = true;
 
 
@@ -43,13 +43,13 @@ public class AutoParking : MonoBehaviour {
 	{
 		// Each frame lerps from the current position, not the start, so the truck closes an
 		// interpolate fraction of the remaining gap and eases in. Y is kept.
-		float indexer = Mathf.Lerp(truckTransform.transform.localPosition.x, parkingSpot.transform.localPosition.x, interpolate);
-		float indexer2 = Mathf.Lerp(truckTransform.transform.localPosition.z, parkingSpot.transform.localPosition.z, interpolate);
-		truckTransform.transform.localPosition = new Vector3(indexer, truckTransform.transform.localPosition.y, indexer2);
+		float x = Mathf.Lerp(truck.transform.localPosition.x, parkingSpot.transform.localPosition.x, interpolate);
+		float z = Mathf.Lerp(truck.transform.localPosition.z, parkingSpot.transform.localPosition.z, interpolate);
+		truck.transform.localPosition = new Vector3(x, truck.transform.localPosition.y, z);
 
 
 
-		float rotationTruck = Mathf.Lerp(truckTransform.transform.localRotation.eulerAngles.y, truckTransform.transform.GetChild(0).localRotation.eulerAngles.y, interpolate);
+		float rotationTruck = Mathf.Lerp(truck.transform.localRotation.eulerAngles.y, truck.transform.GetChild(0).localRotation.eulerAngles.y, interpolate);
 	}
 
 	//MARK: - UPDATE

@@ -29,10 +29,10 @@ public class CamAutoStop : MonoBehaviour {
 	public void StartIenumeratoe(){
 
 
-		StartCoroutine ("stopenim");
+		StartCoroutine ("stopanim");
 	}
 
-	IEnumerator stopenim(){
+	IEnumerator stopanim(){
 		yield return new WaitForSeconds (5);
 		GetComponent<Animator> ().Play ("Empty");
 	}

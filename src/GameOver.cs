@@ -189,7 +189,7 @@ public class GameOver : MonoBehaviour {
   }
 
   bool isErrorConnect;
-  int connectrionRetries = 0;
+  int connectionRetries = 0;
   int maxRetries = 3;
   string errorMessage = string.Empty;
   const string worldClockFMT = "yyyy-MM-dd'T'HH:mmzzz";
@@ -204,10 +204,10 @@ public class GameOver : MonoBehaviour {
 
     if (!string.IsNullOrEmpty(www.error))
     {
-      if (connectrionRetries < maxRetries)
+      if (connectionRetries < maxRetries)
       {
-        connectrionRetries++;
-        Debug.LogError("Error Loading World Clock. Retrying connection " + connectrionRetries);
+        connectionRetries++;
+        Debug.LogError("Error Loading World Clock. Retrying connection " + connectionRetries);
         yield return StartCoroutine(CalculateCurrentDate());
       }
       else

@@ -175,8 +175,8 @@ public class LevelSelect : MonoBehaviour
 	/// never rounded up.
 	/// </summary>
 	private int RoundOffPercent(int originalPercentage){
-		int firstthreedigits = originalPercentage / 5;
-		int roundedPercent = firstthreedigits * 5;
+		int fives = originalPercentage / 5;
+		int roundedPercent = fives * 5;
 		int remainingDigit = originalPercentage % 5;
 		if (remainingDigit < 2) {
 			return roundedPercent;
@@ -317,15 +317,15 @@ public class LevelSelect : MonoBehaviour
 		Time.timeScale = 1;
 		// Checks city levels 1 to 75 and challenge levels 1 to 25. The counts are never reset, so
 		// a second Start on the same object would add to them again.
-		for (int iMdLoop = 1; iMdLoop < 76; iMdLoop++) {
-			if(PlayerPrefs.GetInt(RALVENIXGameConstants.KEY_ISLEVELUNLOCKED+"Level_1_"+ iMdLoop, 0) == 1){
+		for (int level = 1; level < 76; level++) {
+			if(PlayerPrefs.GetInt(RALVENIXGameConstants.KEY_ISLEVELUNLOCKED+"Level_1_"+ level, 0) == 1){
 				cityDrivingUnlockLevelCount ++;
 				Debug.Log("cityDrivingLevelCount "+cityDrivingUnlockLevelCount);
 			}
 		}
 
-		for (int iMdLoop = 1; iMdLoop <26 ; iMdLoop++) {
-			if(PlayerPrefs.GetInt(RALVENIXGameConstants.KEY_ISLEVELUNLOCKED+"Level_2_"+ iMdLoop, 0) == 1){
+		for (int level = 1; level <26 ; level++) {
+			if(PlayerPrefs.GetInt(RALVENIXGameConstants.KEY_ISLEVELUNLOCKED+"Level_2_"+ level, 0) == 1){
 				challengeUnlockLevelCount ++;
 				Debug.Log("challengeLevelCount "+challengeUnlockLevelCount);
 			}
@@ -985,9 +985,9 @@ public class LevelSelect : MonoBehaviour
 		// Splits a name such as "Level_1_12" into "Level_", "1", "_" and "12". Only the last
 		// number is used. A name with no second number leaves Number2 empty, and Convert.ToInt32
 		// then throws FormatException.
-		System.Text.RegularExpressions.Regex Checkregex = new System.Text.RegularExpressions.Regex(@"(?<Alpha_1>[a-zA-Z_]*)(?<Numeric_1>[0-9]*)(?<Alpha_2>[a-zA-Z_]*)(?<Numeric_2>[0-9]*)");
+		System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"(?<Alpha_1>[a-zA-Z_]*)(?<Numeric_1>[0-9]*)(?<Alpha_2>[a-zA-Z_]*)(?<Numeric_2>[0-9]*)");
 
-		System.Text.RegularExpressions.Match m = Checkregex.Match(levelNo);
+		System.Text.RegularExpressions.Match m = regex.Match(levelNo);
 
 		string Alpha1 = m.Groups["Alpha_1"].Value;
 		string Number1 = m.Groups["Numeric_1"].Value;

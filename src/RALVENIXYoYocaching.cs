@@ -11,7 +11,7 @@ public class RALVENIXYoYocaching : MonoBehaviour
 	public static bool yoyoLoaded = false;
 	public static string yoyoClickURL; 
 	Dictionary<int,byte[]> savedYoYos = new Dictionary<int, byte[]>();
-	Texture2D profilePicture;
+	Texture2D yoyoTexture;
 	
 	void Awake()
 	{
@@ -28,7 +28,7 @@ public class RALVENIXYoYocaching : MonoBehaviour
 	
 	void Start()
 	{
-		StartCoroutine("FatchDynamicyoyo");
+		StartCoroutine("FetchDynamicyoyo");
 	}
 	
 	void OnLevelWasLoaded(int level)
@@ -38,10 +38,10 @@ public class RALVENIXYoYocaching : MonoBehaviour
 	
 	public void CheckForYoYo()
 	{
-		StartCoroutine("FatchDynamicyoyo");
+		StartCoroutine("FetchDynamicyoyo");
 	}
 	
-	IEnumerator FatchDynamicyoyo ()
+	IEnumerator FetchDynamicyoyo ()
 	{
 		
 		while (!Caching.ready){yield return null;}
@@ -118,14 +118,14 @@ public class RALVENIXYoYocaching : MonoBehaviour
 			// An entry whose image never downloaded has no file: its turn leaves the image as it is.
 			if(File.Exists(yoyoPath))
 			{
-				byte[] obj = File.ReadAllBytes(yoyoPath);
-				if(profilePicture!=null)
+				byte[] bytes = File.ReadAllBytes(yoyoPath);
+				if(yoyoTexture!=null)
 				{
-					Destroy(profilePicture);
+					Destroy(yoyoTexture);
 				}
-				profilePicture = new Texture2D(1,1);
-				profilePicture.LoadImage(obj);
-				yoyoImage.texture = profilePicture;
+				yoyoTexture = new Texture2D(1,1);
+				yoyoTexture.LoadImage(bytes);
+				yoyoImage.texture = yoyoTexture;
 			}
 			count++;
 			PlayerPrefs.SetInt("currentyoyocount",count);

@@ -120,7 +120,7 @@ public class Store : MonoBehaviour
 
 	double timeDiff;
 	System.DateTime now;
-	int connectrionRetries = 0;
+	int connectionRetries = 0;
 
 	IEnumerator CalculateCurrentDate()
 	{
@@ -137,10 +137,10 @@ public class Store : MonoBehaviour
 
 		if (!string.IsNullOrEmpty(www.error))
 		{
-			if (connectrionRetries < maxRetries)
+			if (connectionRetries < maxRetries)
 			{
-				connectrionRetries++;
-				Debug.LogError("Error Loading World Clock. Retrying connection " + connectrionRetries);
+				connectionRetries++;
+				Debug.LogError("Error Loading World Clock. Retrying connection " + connectionRetries);
 
 				yield return StartCoroutine(CalculateCurrentDate());
 			}
