@@ -180,19 +180,15 @@ public class CarAndLevelUnlockManager : MonoBehaviour {
 	public int GetLatestUnlockedCar2()
 	{
 
-		int temp = 0;
-
-		return temp;
+		return 0;
 
 	}
 
 	public int GetLatestUnlockedCar()
 	{
 
-		int temp = 0;
-
-		// Always reads carStats[0], so an empty carStats throws here.
-		return carStats[temp].carNumber;
+		// An empty carStats throws here.
+		return carStats[0].carNumber;
 
 	}
 		

@@ -153,7 +153,7 @@ public class FoodGamePause : MonoBehaviour
 	public void ChangeMusicVolume ()
 	{
 		AudioManager.aud.ToggleMusic (musicVolume.value);
-		PlayerPrefs.SetFloat ("Volume", musicVolume.GetComponent<Slider>().value);
+		PlayerPrefs.SetFloat ("Volume", musicVolume.value);
 		print("volume");
 		PlayerPrefs.Save();
 		// Only exact min or max values log an event; values in between log nothing.
@@ -169,7 +169,7 @@ public class FoodGamePause : MonoBehaviour
 	public void ChangeFXVolume ()
 	{
 		AudioManager.aud.ToggleFX (fxVolume.value);
-		PlayerPrefs.SetFloat ("SFX", fxVolume.GetComponent<Slider>().value);
+		PlayerPrefs.SetFloat ("SFX", fxVolume.value);
 		if(fxVolume.value == fxVolume.maxValue){
 			GAHelper.LogEvent ("SFX ON", "Tapped");
 		}else if (fxVolume.value == fxVolume.minValue){

@@ -332,7 +332,7 @@ public class GameManager : MonoBehaviour
 			// The chosen truck is spawned at the pose of the first car in the container, which
 			// serves as the spawn marker.
 			GameObject newCar = (GameObject)Instantiate(Resources.Load("CarsPrefab/" + PlayerPrefs.GetString("CurrentCar")), carsContainer.allCars[0].transform.position, carsContainer.allCars[0].transform.rotation);
-			newCar.transform.parent = carsContainer.gameObject.transform;
+			newCar.transform.parent = carsContainer.transform;
 			// The truck is lifted 0.55 units so its wheels start above the road rather than inside
 			// it.
 			newCar.transform.position = new Vector3(newCar.transform.position.x, newCar.transform.position.y + 0.55f, newCar.transform.position.z);
@@ -376,8 +376,6 @@ public class GameManager : MonoBehaviour
 		
 		GameObject trafficContainer = GameObject.Find("TrafficCarsContainer");
 		GameObject trffLights = GameObject.Find("trafficlights");
-		GameObject cam = GameObject.Find("Camera");
-		GameObject trfm = GameObject.Find("iTSManager");
 		if (trffLights == null)
 		{
 			trffLights = GameObject.Find("trafficlights (1)");
@@ -413,7 +411,6 @@ public class GameManager : MonoBehaviour
 		int launches = PlayerPrefs.GetInt("playcount", 0);
 		PlayerPrefs.SetInt("playcount", launches + 1);
 		Dictionary<string, string> playCount = new Dictionary<string, string>();
-		int lvlCounting = PlayerPrefs.GetInt("Car");
 
 
 		// --------------------------SENDING GA EVENT ----------------------------
@@ -717,7 +714,7 @@ public class GameManager : MonoBehaviour
 
 				// Track Lose
 				Dictionary<string, string> levelLost = new Dictionary<string, string>();
-				levelLost.Add("Vehicle ", FindObjectOfType<Cars>().carName.ToString());
+				levelLost.Add("Vehicle ", FindObjectOfType<Cars>().carName);
 				// With a health of 3, damage 2, 1 and 0 would mark the first, second and third
 				// crash in the lose event. Other health values shift that mapping.
 				if (currentDamage == 2)
@@ -798,7 +795,7 @@ public class GameManager : MonoBehaviour
 
 				oldCoinsBalance = ScoreManager.GetCoinBalance();
 				Dictionary<string, string> levelWin = new Dictionary<string, string>();
-				levelWin.Add("Vehicle ", FindObjectOfType<Cars>().carName.ToString());
+				levelWin.Add("Vehicle ", FindObjectOfType<Cars>().carName);
 				if (GameConstants.camCounter == 1)
 				{
 					levelWin.Add("Camera view ", "Dash view");
@@ -934,8 +931,7 @@ public class GameManager : MonoBehaviour
 
 	int totalstarsachieved()
 	{
-		int starscount = 0;
-		return starscount;
+		return 0;
 	}
 
 	/// <summary>
@@ -1031,7 +1027,7 @@ public class GameManager : MonoBehaviour
 						else
 						{
 							Debug.Log("No tranform object has been found for compass");
-							_displayPointer(allParkings[parkingNumber + 1].gameObject.transform);
+							_displayPointer(allParkings[parkingNumber + 1].transform);
 						}
 
 					}
@@ -1075,11 +1071,10 @@ public class GameManager : MonoBehaviour
 								allParkings[parkingNumber + 1].transform.position.z);
 
 						allParkings[parkingNumber + 1].gameObject.SetActive(true);
-						int tempParkingNumber = parkingNumber;
 						// When the third-to-last checkpoint is passed in a level with more than
 						// two spots, the final spot is also shown. Example: with 5 spots, passing
 						// index 2 activates index 4.
-						if ((tempParkingNumber == allParkings.Length - 3) && allParkings.Length > 2)
+						if ((parkingNumber == allParkings.Length - 3) && allParkings.Length > 2)
 						{
 							allParkings[allParkings.Length - 1].gameObject.SetActive(true);
 						}
@@ -1253,7 +1248,7 @@ public class GameManager : MonoBehaviour
 	{
 		carNumber = PlayerPrefs.GetInt("Car", 0);
 		GameObject GoCar = FindObjectOfType<TimeTrail>().cars[num];
-		GoCar.transform.parent = carsContainer.gameObject.transform;
+		GoCar.transform.parent = carsContainer.transform;
 		GoCar.SetActive(true);
 		GoCar.transform.localScale = Vector3.one;
 		myCar = GoCar.GetComponent<VehicleControl>();

@@ -79,14 +79,14 @@ public class GameOver : MonoBehaviour {
 
 		print ("Timer string Val : "+ UIManager.timeString);
 		Timer.text = UIManager.timeString;
-		print ("Timer text : "+ Timer.text.ToString());
+		print ("Timer text : "+ Timer.text);
 		CheckForRateUsPopup ();
 		if (RateUsPanel.activeSelf == false) {
 			RALVENIXAdHelper.CheckForInterstitial ();
 		} 
 
 		LoadYoYo ();
-		ComboPrice.text = G2WIAPHelper.DynamicPrices [5].ToString();
+		ComboPrice.text = G2WIAPHelper.DynamicPrices [5];
 
 		ScoreManager.GetCoinBalance ();
 

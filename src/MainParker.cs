@@ -86,7 +86,7 @@ public class MainParker : MonoBehaviour
 		float _tempangle = 0;
 		if (GameManager.gameManager.myCarRigidbody != null) {
 
-			_tempangle = GameManager.gameManager.myCarRigidbody.gameObject.transform.eulerAngles.y;
+			_tempangle = GameManager.gameManager.myCarRigidbody.transform.eulerAngles.y;
 		}
 
 		if (CheckDirection) {

@@ -155,15 +155,15 @@ public class Profile : MonoBehaviour
     {
         get
         {
-            int temp = 0;
+            int owned = 0;
             for (int i = 0; i < 4; i++)
             {
                 if (CarProperties._instance.Cars[i]._IsCarUnlocked)
                 {
-                    temp = temp + 1;
+                    owned = owned + 1;
                 }
             }
-            return temp;
+            return owned;
         }
     }
 

@@ -72,10 +72,10 @@ public class Store : MonoBehaviour
 		coinPack_3.text = RALVENIXGameConstants.CoinPack_3.ToString();
 		coinPack_4.text = RALVENIXGameConstants.CoinPack_4.ToString();
 		
-		LocalizedCoinPack1.text = G2WIAPHelper.DynamicPrices[1].ToString();
-		LocalizedCoinPack2.text = G2WIAPHelper.DynamicPrices[2].ToString();
-		LocalizedCoinPack3.text = G2WIAPHelper.DynamicPrices[3].ToString();
-		LocalizedCoinPack4.text = G2WIAPHelper.DynamicPrices[4].ToString();
+		LocalizedCoinPack1.text = G2WIAPHelper.DynamicPrices[1];
+		LocalizedCoinPack2.text = G2WIAPHelper.DynamicPrices[2];
+		LocalizedCoinPack3.text = G2WIAPHelper.DynamicPrices[3];
+		LocalizedCoinPack4.text = G2WIAPHelper.DynamicPrices[4];
 		
 		if (RALVENIXGameConstants.AdsPurchased)
 		{
@@ -84,7 +84,7 @@ public class Store : MonoBehaviour
 		}
 		else
 		{
-			LocalizedNoAds.text = G2WIAPHelper.DynamicPrices[0].ToString();
+			LocalizedNoAds.text = G2WIAPHelper.DynamicPrices[0];
 			AdsButton.interactable = true;
 
 		}
@@ -98,9 +98,9 @@ public class Store : MonoBehaviour
 		}
 		else
 		{
-			localizedCombo.text =G2WIAPHelper.DynamicPrices[5].ToString();
+			localizedCombo.text =G2WIAPHelper.DynamicPrices[5];
 			ComboButton.interactable = true;
-			LocalizedNoAds.text = RALVENIXGameConstants.AdsPurchased ? "Purchased" : G2WIAPHelper.DynamicPrices[0].ToString();
+			LocalizedNoAds.text = RALVENIXGameConstants.AdsPurchased ? "Purchased" : G2WIAPHelper.DynamicPrices[0];
 			AdsButton.interactable = RALVENIXGameConstants.AdsPurchased ? false : true;
 		}
 
