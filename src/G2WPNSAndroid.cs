@@ -8,7 +8,7 @@ public class G2WPNSAndroid : MonoBehaviour
 	string regURL;
 	const string host = "androidpns.example/android_devices/add";
 	const string pnsEnvironment = "production";
-	const string pnsAppVersion = "1.3";
+	const string pnsAppVersion = RALVENIXGameConstants.APPVersion;
 	string pnsID = RALVENIXGameConstants.PNSID;
 	string message = string.Empty;
 
