@@ -25,10 +25,10 @@ public class CarProperties : MonoBehaviour
     void Start()
     {
        
-       Cars[0].CoinValue = (((((GameplayConstants.InvestmentAmounts.Length > 0) && (GameplayConstants.InvestmentAmounts[0] > 0)) ? GameplayConstants.InvestmentAmounts[0] : 9000)));
-       Cars[1].CoinValue = ((((GameplayConstants.InvestmentAmounts.Length > 14) && (GameplayConstants.InvestmentAmounts[14] > 0)) ? GameplayConstants.InvestmentAmounts[14] : 15000));
-       Cars[2].CoinValue = ((((GameplayConstants.InvestmentAmounts.Length > 34) && (GameplayConstants.InvestmentAmounts[34] > 0)) ? GameplayConstants.InvestmentAmounts[34] : 19000));
-       Cars[3].CoinValue = ((((GameplayConstants.InvestmentAmounts.Length > 52) && (GameplayConstants.InvestmentAmounts[52] > 0)) ? GameplayConstants.InvestmentAmounts[52] : 23500));
+       Cars[0].CoinValue = (GameplayConstants.InvestmentAmounts.Length > 0 && GameplayConstants.InvestmentAmounts[0] > 0) ? GameplayConstants.InvestmentAmounts[0] : 9000;
+       Cars[1].CoinValue = (GameplayConstants.InvestmentAmounts.Length > 14 && GameplayConstants.InvestmentAmounts[14] > 0) ? GameplayConstants.InvestmentAmounts[14] : 15000;
+       Cars[2].CoinValue = (GameplayConstants.InvestmentAmounts.Length > 34 && GameplayConstants.InvestmentAmounts[34] > 0) ? GameplayConstants.InvestmentAmounts[34] : 19000;
+       Cars[3].CoinValue = (GameplayConstants.InvestmentAmounts.Length > 52 && GameplayConstants.InvestmentAmounts[52] > 0) ? GameplayConstants.InvestmentAmounts[52] : 23500;
        
        for (int i = 0; i < Cars.Length; i++)
         {

@@ -336,13 +336,13 @@ public class GameOver : MonoBehaviour {
 	public void Replay()
 	{
 		if (RALVENIXGameConstants.startLevelNo <= 15) {
-			GAHelper.LogEvent ("Area 1 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Replay", "Source", "Score Screen", 1);
+			GAHelper.LogEvent ("Area 1 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Replay", "Source", "Score Screen", 1);
 		} else if (RALVENIXGameConstants.startLevelNo > 15 && RALVENIXGameConstants.startLevelNo <= 36) {
-			GAHelper.LogEvent ("Area 2 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Replay", "Source", "Score Screen", 1);
+			GAHelper.LogEvent ("Area 2 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Replay", "Source", "Score Screen", 1);
 		} else if (RALVENIXGameConstants.startLevelNo > 36 && RALVENIXGameConstants.startLevelNo <= 56) {
-			GAHelper.LogEvent ("Area 3 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Replay", "Source", "Score Screen", 1);
+			GAHelper.LogEvent ("Area 3 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Replay", "Source", "Score Screen", 1);
 		} else {
-			GAHelper.LogEvent ("Area 4 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Replay", "Source", "Score Screen", 1);
+			GAHelper.LogEvent ("Area 4 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Replay", "Source", "Score Screen", 1);
 		}
 		LevelSelect.isFromGameOver = true;
 		LevelSelect.nextLevelNumber = GameManager.gameManager.thisLevelNumber;

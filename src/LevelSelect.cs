@@ -124,7 +124,7 @@ public class LevelSelect : MonoBehaviour
 			stockupValues.localPosition = new Vector3 (64f, -28f, 0f);
 			investmentValues.gameObject.SetActive(true);
 		} else {
-			totalInvest.text = (currentStockUpCost).ToString ();
+			totalInvest.text = currentStockUpCost.ToString ();
 			stockupValues.localPosition = new Vector3 (209f, -28f, 0f);
 			investmentValues.gameObject.SetActive(false);
 
@@ -140,7 +140,7 @@ public class LevelSelect : MonoBehaviour
 		int finalvalue = (int)(GameplayConstants.FoodInvestmentAmounts [index] + (GameplayConstants.FoodInvestmentAmounts [index] * (GameplayConstants.CoinStar3 [index] / 100f)));
 
 		int percentValue = (newvalue - finalvalue);
-		textMarketingPercent.text = (percentValue).ToString();
+		textMarketingPercent.text = percentValue.ToString();
 
 		iconChanger.ChangeItems (trkType);
 		
@@ -153,19 +153,19 @@ public class LevelSelect : MonoBehaviour
 		// so they must be changed together.
 		if(levelNo <= 15){
 			GAHelper.LogEvent("Start Screen - A1","Tapped");
-			GAHelper.LogEvent("Area 1 Level " + (levelNo).ToString () + " - Start", "Opening Coin Balance", (RALVENIXGameConstants.TotalCoins).ToString(), 1);
+			GAHelper.LogEvent("Area 1 Level " + levelNo.ToString () + " - Start", "Opening Coin Balance", RALVENIXGameConstants.TotalCoins.ToString(), 1);
 		}
 		else if(levelNo>15 && levelNo<=36){
 			GAHelper.LogEvent("Start Screen - A2","Tapped");
-			GAHelper.LogEvent("Area 2 Level " + (levelNo).ToString () + " - Start", "Opening Coin Balance", (RALVENIXGameConstants.TotalCoins).ToString(), 1);
+			GAHelper.LogEvent("Area 2 Level " + levelNo.ToString () + " - Start", "Opening Coin Balance", RALVENIXGameConstants.TotalCoins.ToString(), 1);
 		}
 		else if(levelNo>36 && levelNo<=56){
 			GAHelper.LogEvent("Start Screen - A3","Tapped");
-			GAHelper.LogEvent("Area 3 Level " + (levelNo).ToString () + " - Start", "Opening Coin Balance", (RALVENIXGameConstants.TotalCoins).ToString(), 1);
+			GAHelper.LogEvent("Area 3 Level " + levelNo.ToString () + " - Start", "Opening Coin Balance", RALVENIXGameConstants.TotalCoins.ToString(), 1);
 		}
 		else{
 			GAHelper.LogEvent("Start Screen - A4","Tapped");
-			GAHelper.LogEvent("Area 4 Level " + (levelNo).ToString () + " - Start", "Opening Coin Balance", (RALVENIXGameConstants.TotalCoins).ToString(), 1);
+			GAHelper.LogEvent("Area 4 Level " + levelNo.ToString () + " - Start", "Opening Coin Balance", RALVENIXGameConstants.TotalCoins.ToString(), 1);
 		}
 	}
 
@@ -606,7 +606,7 @@ public class LevelSelect : MonoBehaviour
 	private void ShowStockUpPopup(){
 
 		levelBrief.DisplayTexts (RALVENIXGameConstants.startLevelNo);
-		levelNoText.text = "Level " + (RALVENIXGameConstants.startLevelNo).ToString ();
+		levelNoText.text = "Level " + RALVENIXGameConstants.startLevelNo.ToString ();
 
 		stockPopup.SetActive (true);
 		investmentPopup.SetActive(false);
@@ -712,16 +712,16 @@ public class LevelSelect : MonoBehaviour
 				isStockedUp = true;
 				AudioManager.aud.PlayFX (AudioManager.aud.investmentFX);	
 				if(RALVENIXGameConstants.startLevelNo <= 15){
-					GAHelper.LogEvent("Area 1 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Stock & Inv", "Tapped");
+					GAHelper.LogEvent("Area 1 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Stock & Inv", "Tapped");
 				}
 				else if(RALVENIXGameConstants.startLevelNo>15 && RALVENIXGameConstants.startLevelNo<=36){
-					GAHelper.LogEvent("Area 2 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Stock & Inv", "Tapped");
+					GAHelper.LogEvent("Area 2 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Stock & Inv", "Tapped");
 				}
 				else if(RALVENIXGameConstants.startLevelNo>36 && RALVENIXGameConstants.startLevelNo<=56){
-					GAHelper.LogEvent("Area 3 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Stock & Inv", "Tapped");
+					GAHelper.LogEvent("Area 3 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Stock & Inv", "Tapped");
 				}
 				else{
-					GAHelper.LogEvent("Area 4 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Stock & Inv", "Tapped");
+					GAHelper.LogEvent("Area 4 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Stock & Inv", "Tapped");
 				}
 
 				//upsell check
@@ -743,16 +743,16 @@ public class LevelSelect : MonoBehaviour
 				investmentPopup.SetActive (false);
 				marketingPopup.SetActive (false);
 				if(RALVENIXGameConstants.startLevelNo <= 15){
-					GAHelper.LogEvent("Area 1 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Inv", "Tapped");
+					GAHelper.LogEvent("Area 1 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Inv", "Tapped");
 				}
 				else if(RALVENIXGameConstants.startLevelNo>15 && RALVENIXGameConstants.startLevelNo<=36){
-					GAHelper.LogEvent("Area 2 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Inv", "Tapped");
+					GAHelper.LogEvent("Area 2 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Inv", "Tapped");
 				}
 				else if(RALVENIXGameConstants.startLevelNo>36 && RALVENIXGameConstants.startLevelNo<=56){
-					GAHelper.LogEvent("Area 3 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Inv", "Tapped");
+					GAHelper.LogEvent("Area 3 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Inv", "Tapped");
 				}
 				else{
-					GAHelper.LogEvent("Area 4 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Inv", "Tapped");
+					GAHelper.LogEvent("Area 4 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Inv", "Tapped");
 				}
 
 				ShowMarketingPopup ();
@@ -845,16 +845,16 @@ public class LevelSelect : MonoBehaviour
 		// deduction must also be added here.
 		GameplayConstants.currentLevelTotalInvestment = 0;
 		if(RALVENIXGameConstants.startLevelNo <= 15){
-			GAHelper.LogEvent("Area 1 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Marketing", "Action",isMarketing?"Invest":"Later");
+			GAHelper.LogEvent("Area 1 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Marketing", "Action",isMarketing?"Invest":"Later");
 		}
 		else if(RALVENIXGameConstants.startLevelNo>15 && RALVENIXGameConstants.startLevelNo<=36){
-			GAHelper.LogEvent("Area 2 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Marketing", "Action",isMarketing?"Invest":"Later");
+			GAHelper.LogEvent("Area 2 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Marketing", "Action",isMarketing?"Invest":"Later");
 		}
 		else if(RALVENIXGameConstants.startLevelNo>36 && RALVENIXGameConstants.startLevelNo<=56){
-			GAHelper.LogEvent("Area 3 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Marketing", "Action",isMarketing?"Invest":"Later");
+			GAHelper.LogEvent("Area 3 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Marketing", "Action",isMarketing?"Invest":"Later");
 		}
 		else{
-			GAHelper.LogEvent("Area 4 Level " + (RALVENIXGameConstants.startLevelNo).ToString () + " - Marketing", "Action",isMarketing?"Invest":"Later");
+			GAHelper.LogEvent("Area 4 Level " + RALVENIXGameConstants.startLevelNo.ToString () + " - Marketing", "Action",isMarketing?"Invest":"Later");
 		}
 
 		int investment = 0;
