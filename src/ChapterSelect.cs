@@ -549,19 +549,19 @@ public class ChapterSelect : MonoBehaviour
         System.Text.RegularExpressions.Match match = rx.Match("Level_1_99");
 
 
-        string key = ((System.Text.RegularExpressions.Capture)match.Groups["Alpha_1"]).Value;
-        string value = ((System.Text.RegularExpressions.Capture)match.Groups["Numeric_1"]).Value;
-        string value2 = ((System.Text.RegularExpressions.Capture)match.Groups["Alpha_2"]).Value;
-        string value3 = ((System.Text.RegularExpressions.Capture)match.Groups["Numeric_2"]).Value;
+        string alpha1 = match.Groups["Alpha_1"].Value;
+        string number1 = match.Groups["Numeric_1"].Value;
+        string alpha2 = match.Groups["Alpha_2"].Value;
+        string number2 = match.Groups["Numeric_2"].Value;
 
 
 
-        Debug.Log("alpha "+key);
-		Debug.Log("num "+value);
-		Debug.Log("alpha "+value2);
-		Debug.Log("num "+value3);
+        Debug.Log("alpha "+alpha1);
+		Debug.Log("num "+number1);
+		Debug.Log("alpha "+alpha2);
+		Debug.Log("num "+number2);
 
-        RALVENIXGameConstants.startLevelNo = System.Convert.ToInt32(value3);
+        RALVENIXGameConstants.startLevelNo = System.Convert.ToInt32(number2);
 
 
         PlayerPrefs.SetInt("chapterIntroPanel", 1);
