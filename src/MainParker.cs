@@ -83,10 +83,10 @@ public class MainParker : MonoBehaviour
 	public IEnumerator fullParked ()
 	{
 
-		float _tempangle = 0;
+		float truckYaw = 0;
 		if (GameManager.gameManager.myCarRigidbody != null) {
 
-			_tempangle = GameManager.gameManager.myCarRigidbody.transform.eulerAngles.y;
+			truckYaw = GameManager.gameManager.myCarRigidbody.transform.eulerAngles.y;
 		}
 
 		if (CheckDirection) {
@@ -94,7 +94,7 @@ public class MainParker : MonoBehaviour
 
 			// Accepts yaw in (0, maxAngle) or (minAngle, 360), a window that wraps across 0
 			// degrees; for example maxAngle 30 and minAngle 330 allow about ±30° around north.
-			if ((_tempangle > 0 && _tempangle < maxAngle) || (_tempangle < 360 && _tempangle > minAngle)) {
+			if ((truckYaw > 0 && truckYaw < maxAngle) || (truckYaw < 360 && truckYaw > minAngle)) {
 				if (checks == 4) {
 					if (noVelo) {
 						gm.notificationTime = notificationTimer;
@@ -117,7 +117,7 @@ public class MainParker : MonoBehaviour
 
 
 			// Accepts about ±30° around 180° of yaw.
-			if (_tempangle > 150 && _tempangle < 210) {
+			if (truckYaw > 150 && truckYaw < 210) {
 				if (checks == 4) {
 					if (noVelo) {
 						gm.notificationTime = notificationTimer;
@@ -140,7 +140,7 @@ public class MainParker : MonoBehaviour
 
 
 			// Wider window, accepting about ±90° around 180° of yaw.
-			if (_tempangle > 100 && _tempangle < 280) {
+			if (truckYaw > 100 && truckYaw < 280) {
 				if (checks == 4) {
 					if (noVelo) {
 						gm.notificationTime = notificationTimer;
