@@ -160,9 +160,6 @@ public class Store : MonoBehaviour
 			now = DateTime.ParseExact(s, worldClockFMT, System.Globalization.CultureInfo.InvariantCulture);
 			now = now.AddSeconds(System.DateTime.Now.Second);
 
-			string nowString = String.Format("{0:D4}/{1:D2}/{2:D2} {3:D2}:{4:D2}:{5:D2}", now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second);
-
-
 			Debug.Log(now);
 			Debug.Log(RALVENIXGameConstants.RewardStoredDate);
 
